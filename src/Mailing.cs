@@ -1,4 +1,4 @@
-using MelvinixCore;
+using FeroxCore;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -86,6 +86,37 @@ namespace BulkMailer
             {
                 // A bare throw rethrows with the original stack trace intact, so callers see where
                 // the query actually failed.
+                throw;
+            }
+        }
+
+        public static List<CustMailList> FilterCust(DateTime datefrom, DateTime dateto, bool byDate, string div, string grp,
+            string tpe, string brn, string desc)
+        {
+            try
+            {
+                using (var dc = new MelvinixSQLDataDataContext())
+                {
+                    // Each filter given narrows the invoices; a customer stays when one of them is his.
+                    var Invs = dc.Invoices.AsQueryable();
+                    if (byDate) Invs = Invs.Where(x => x.InvoiceDate >= datefrom.Date && x.InvoiceDate <= dateto.Date);
+                    if (!string.IsNullOrEmpty(div)) Invs = Invs.Where(x => x.DivisionCode == div);
+                    if (!string.IsNullOrEmpty(grp)) Invs = Invs.Where(x => x.GroupCode == grp);
+                    if (!string.IsNullOrEmpty(tpe)) Invs = Invs.Where(x => x.TypeCode == tpe);
+                    if (!string.IsNullOrEmpty(brn)) Invs = Invs.Where(x => x.BranchCode == brn);
+                    if (!string.IsNullOrEmpty(desc)) Invs = Invs.Where(x => x.Description.Contains(desc));
+                    var CustNos = new HashSet<string>(Invs.Select(x => x.CustomerNumber).Distinct());
+                    var Custs = FilterCustNoInvoices().Where(x => CustNos.Contains(x.CustomerNumber)).ToList();
+                    int i = 1;
+                    foreach (var cust in Custs)
+                    {
+                        cust.Index = i; i++;
+                    }
+                    return Custs;
+                }
+            }
+            catch (Exception)
+            {
                 throw;
             }
         }
@@ -244,10 +275,10 @@ namespace BulkMailer
         {
             try
             {
-                using (var dc = new MelvinixDataLib.MelvinixDataContext())
+                using (var dc = new FeroxDataLib.FeroxDataContext())
                 {
                     var Custs = new List<CustMailList>();
-                    var Ass = new MelvinixDataLib.Association();
+                    var Ass = new FeroxDataLib.Association();
                     // The association is looked up by exact name, and its members become
                     // recipients in the order the relation returns them.
                     Ass = dc.Associations.Where(x => x.AssociationName == CompRef).FirstOrDefault();

@@ -3,18 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using BulkMailer.MelvinixData;
-using BulkMailer.MelvinixData.Spool;
-using BulkMailer.MelvinixData.Structures;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraWizard;
-using MelvinixDataLib;
-using SMSSender;
-using Melvinix.Utilities;
+using FeroxDataLib;
+using FeroxSMS;
 
 
 namespace BulkMailer
@@ -50,7 +46,7 @@ namespace BulkMailer
                         // spreadsheet, and 2 is saved lists.
                         if (radSMSRecipientsChooser.SelectedIndex == 0)
                         {
-                            e.Page = wizSMSRecipientsMelvinix;
+                            e.Page = wizSMSRecipientsFerox;
                             // Moves the shared filter controls onto the SMS panel before the page
                             // is shown.
                             LoadDGTBSMS();
@@ -84,7 +80,7 @@ namespace BulkMailer
                 }
             }
 
-            if (e.PrevPage == wizSMSRecipientsMelvinix)
+            if (e.PrevPage == wizSMSRecipientsFerox)
             {
                 switch (e.Direction)
                 {
@@ -151,7 +147,7 @@ namespace BulkMailer
                         // chooser, not always to a fixed page.
                         if (radSMSRecipientsChooser.SelectedIndex == 0)
                         {
-                            e.Page = wizSMSRecipientsMelvinix;
+                            e.Page = wizSMSRecipientsFerox;
                         }
                         if (radSMSRecipientsChooser.SelectedIndex == 1)
                         {

@@ -137,6 +137,50 @@ namespace BulkMailer
             LoadFeroxSMS();
         }
 
+        private void LoadFeroxSMS()
+        {
+            _SMScustomersCache.Clear();
+            var list = new List<Mailing.CustMailList>();
+
+            // Same sources in the same order as LoadMelvinixEmails, read from the SMS page's controls.
+            if (IsFromTempCustList)
+            {
+                list = Mailing.FilterCustTempCust(ListGroupName);
+            }
+            else if (IsFromAssociationList)
+            {
+                list = Mailing.FilterCustAssociationCust(ListGroupName);
+            }
+            else if (chkIgnoreInvoicesSMS.Checked)
+            {
+                list = Mailing.FilterCustNoInvoices();
+            }
+            else if (radSMSRecipientsChooser.SelectedIndex == 0)
+            {
+                list = Mailing.FilterCust(DTP.DateFrom, DTP.DateTo, chkByDateSMS.Checked, DGTB.Div, DGTB.Grp, DGTB.Tpe,
+                    DGTB.Brn, txtSMSDescFilter.Text.Trim());
+            }
+
+            // Built in list order, so the unbound "Selected" column finds its row by position.
+            foreach (var cust in list)
+            {
+                _SMScustomersCache.Add(new SMSCustomerCacheElement()
+                {
+                    CellNumber = cust.TelCellNumber,
+                    Name = cust.CustomerName + " " + cust.CustomertFirstName,
+                    CustNumber = cust.CustomerNumber
+                });
+            }
+            bsSMSCustomers.DataSource = list;
+            gridCustomersSMS.BestFitColumns();
+        }
+
+        private void gridCustomersSMS_CustomUnboundColumnData(object sender, CustomColumnDataEventArgs e)
+        {
+            if (e.Column.FieldName == "Selected" && e.IsGetData) e.Value = _SMScustomersCache[e.ListSourceRowIndex].Selected;
+            if (e.Column.FieldName == "Selected" && e.IsSetData) _SMScustomersCache[e.ListSourceRowIndex].Selected = (bool)e.Value;
+        }
+
         private void BGWConnect_DoWork(object sender, DoWorkEventArgs e)
         {
             var worker = sender as BackgroundWorker;

@@ -17,7 +17,7 @@ using System.Text;
 using DevExpress.XtraReports;
 using System.Linq;
 using FeroxDataLib;
-using Mailing;
+using static BulkMailer.Mailing;
 using DevExpress.Spreadsheet;
 using EASendMail;
 using DevExpress.XtraWizard;
@@ -103,7 +103,7 @@ namespace BulkMailer
         private int m_nsuccess = 0;
         private int m_nfailure = 0;
         /// <summary>
-        /// Set to request that the current mail run stop. Going back from the progress page clears
+        /// Set to request that the current mail run stop. Going back from the progress page sets
         /// it.
         /// </summary>
         private bool m_bcancel = false;
@@ -435,6 +435,7 @@ namespace BulkMailer
                 SMSAPIID = SMSConf.SMSAPIID;
                 SMSUserName = SMSConf.SMSUserName;
                 SMSPassword = SMSConf.SMSPassword;
+                api = SMSAPIKey;
             }
 
             SMTPServer = ConfigurationManager.AppSettings["BulkMailSMTPServer"];
@@ -519,7 +520,7 @@ namespace BulkMailer
                 // wiz_SelectedPageChanging skips all its routing, so the jump to index 2 is not
                 // redirected by the page rules.
                 IsButtonSelectForTempCust = true;
-                LoadFeroxEmails();
+                LoadMelvinixEmails();
                 // Index 2 is reached directly, without passing through the chooser pages.
                 wizMail.SelectedPageIndex = 2;
                 // Resetting the flag after the jump puts the wizard back under the routing rules
@@ -705,9 +706,9 @@ namespace BulkMailer
                             {
                                 e.Page = wizSavedLists;
                             }
-                            // Leaving the progress page backwards clears m_bcancel, so a cancel
-                            // raised there does not carry over to the next visit to that page.
-                            m_bcancel = false;
+                            // Leaving the progress page backwards sets m_bcancel, so a mail run
+                            // still going stops; btnSendMail clears it when a run starts.
+                            m_bcancel = true;
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();

@@ -1,0 +1,9 @@
+namespace BulkMailer
+{
+    public class rptMailSentList : ListReport
+    {
+        public rptMailSentList() : base("Mail Sent Report", "Name", "EMailAddress", "Status")
+        {
+        }
+    }
+}

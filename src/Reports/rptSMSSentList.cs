@@ -1,0 +1,9 @@
+namespace BulkMailer
+{
+    public class rptSMSSentList : ListReport
+    {
+        public rptSMSSentList() : base("SMS Sent Report", "Name", "CellNumber", "Status")
+        {
+        }
+    }
+}
