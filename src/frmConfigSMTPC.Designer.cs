@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace BulkMailer
 {
     partial class frmConfigSMTPC
@@ -20,79 +22,70 @@ namespace BulkMailer
 
         private void InitializeComponent()
         {
-            this.txtServer = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
-            this.txtPort = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
-            this.chkAuth = new System.Windows.Forms.CheckBox();
-            this.txtUser = new System.Windows.Forms.TextBox();
-            this.label4 = new System.Windows.Forms.Label();
-            this.txtPassword = new System.Windows.Forms.TextBox();
-            this.label5 = new System.Windows.Forms.Label();
-            this.chkSSL = new System.Windows.Forms.CheckBox();
-            this.txtEMailAddress = new System.Windows.Forms.TextBox();
-            this.label7 = new System.Windows.Forms.Label();
-            this.btnSave = new System.Windows.Forms.Button();
-            this.btnCancel = new System.Windows.Forms.Button();
+            this.txtServer = new TextBox();
+            this.label1 = new Label();
+            this.txtPort = new TextBox();
+            this.label2 = new Label();
+            this.chkAuth = new CheckBox();
+            this.txtUser = new TextBox();
+            this.label4 = new Label();
+            this.txtPassword = new TextBox();
+            this.label5 = new Label();
+            this.chkSSL = new CheckBox();
+            this.txtEMailAddress = new TextBox();
+            this.label7 = new Label();
+            this.btnSave = new Button();
+            this.btnCancel = new Button();
             this.SuspendLayout();
             // 
             // label1
             // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 15);
-            this.label1.Name = "label1";
             this.label1.Text = "Server";
             // 
             // txtServer
             // 
             this.txtServer.Location = new System.Drawing.Point(120, 12);
-            this.txtServer.Name = "txtServer";
             this.txtServer.Size = new System.Drawing.Size(220, 20);
             // 
             // label2
             // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(12, 43);
-            this.label2.Name = "label2";
             this.label2.Text = "Port";
             // 
             // txtPort
             // 
             this.txtPort.Location = new System.Drawing.Point(120, 40);
-            this.txtPort.Name = "txtPort";
             this.txtPort.Size = new System.Drawing.Size(220, 20);
             // 
             // chkAuth
             // 
             this.chkAuth.AutoSize = true;
             this.chkAuth.Location = new System.Drawing.Point(120, 68);
-            this.chkAuth.Name = "chkAuth";
             this.chkAuth.Text = "Authentication required";
             // 
             // label4
             // 
             this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(12, 99);
-            this.label4.Name = "label4";
             this.label4.Text = "User";
             // 
             // txtUser
             // 
             this.txtUser.Location = new System.Drawing.Point(120, 96);
-            this.txtUser.Name = "txtUser";
             this.txtUser.Size = new System.Drawing.Size(220, 20);
             // 
             // label5
             // 
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(12, 127);
-            this.label5.Name = "label5";
             this.label5.Text = "Password";
             // 
             // txtPassword
             // 
             this.txtPassword.Location = new System.Drawing.Point(120, 124);
-            this.txtPassword.Name = "txtPassword";
             this.txtPassword.Size = new System.Drawing.Size(220, 20);
             this.txtPassword.UseSystemPasswordChar = true;
             // 
@@ -100,34 +93,29 @@ namespace BulkMailer
             // 
             this.chkSSL.AutoSize = true;
             this.chkSSL.Location = new System.Drawing.Point(120, 152);
-            this.chkSSL.Name = "chkSSL";
             this.chkSSL.Text = "SSL";
             // 
             // label7
             // 
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(12, 183);
-            this.label7.Name = "label7";
             this.label7.Text = "Sender address";
             // 
             // txtEMailAddress
             // 
             this.txtEMailAddress.Location = new System.Drawing.Point(120, 180);
-            this.txtEMailAddress.Name = "txtEMailAddress";
             this.txtEMailAddress.Size = new System.Drawing.Size(220, 20);
             // 
             // btnSave
             // 
             this.btnSave.Location = new System.Drawing.Point(184, 213);
-            this.btnSave.Name = "btnSave";
             this.btnSave.Text = "Save";
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // btnCancel
             // 
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(265, 213);
-            this.btnCancel.Name = "btnCancel";
             this.btnCancel.Text = "Cancel";
             // 
             // frmConfigSMTPC
@@ -149,9 +137,9 @@ namespace BulkMailer
             this.Controls.Add(this.txtEMailAddress);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.btnCancel);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Name = "frmConfigSMTPC";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Configure Mail";
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -160,19 +148,19 @@ namespace BulkMailer
 
         #endregion
 
-        private System.Windows.Forms.TextBox txtServer;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox txtPort;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.CheckBox chkAuth;
-        private System.Windows.Forms.TextBox txtUser;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.TextBox txtPassword;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.CheckBox chkSSL;
-        private System.Windows.Forms.TextBox txtEMailAddress;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Button btnSave;
-        private System.Windows.Forms.Button btnCancel;
+        private TextBox txtServer;
+        private Label label1;
+        private TextBox txtPort;
+        private Label label2;
+        private CheckBox chkAuth;
+        private TextBox txtUser;
+        private Label label4;
+        private TextBox txtPassword;
+        private Label label5;
+        private CheckBox chkSSL;
+        private TextBox txtEMailAddress;
+        private Label label7;
+        private Button btnSave;
+        private Button btnCancel;
     }
 }

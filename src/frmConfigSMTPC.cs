@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace BulkMailer
@@ -35,6 +36,9 @@ namespace BulkMailer
             Save(settings, "BulkMailSMTPSSL", chkSSL.Checked.ToString());
             Save(settings, "BulkMailEMailAddress", txtEMailAddress.Text.Trim());
             config.Save(ConfigurationSaveMode.Modified);
+            // Mono's RefreshSection keeps the file it loaded; dropping that copy lets the caller's refresh read this save.
+            var system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(system, null);
             DialogResult = DialogResult.OK;
         }
 

@@ -1,3 +1,11 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraTab;
+using DevExpress.XtraWizard;
+
 namespace BulkMailer
 {
     partial class frmMainBM
@@ -14,179 +22,179 @@ namespace BulkMailer
             DevExpress.XtraEditors.DXErrorProvider.ConditionValidationRule conditionValidationRule1 = new DevExpress.XtraEditors.DXErrorProvider.ConditionValidationRule();
             DevExpress.XtraEditors.DXErrorProvider.ConditionValidationRule conditionValidationRule2 = new DevExpress.XtraEditors.DXErrorProvider.ConditionValidationRule();
             this.ribbon = new DevExpress.XtraBars.Ribbon.RibbonControl();
-            this.btnHome = new DevExpress.XtraBars.BarButtonItem();
-            this.btnDesignDocument = new DevExpress.XtraBars.BarButtonItem();
-            this.btnBulkMail = new DevExpress.XtraBars.BarButtonItem();
-            this.btnBulkSMS = new DevExpress.XtraBars.BarButtonItem();
-            this.btnConfigureMail = new DevExpress.XtraBars.BarButtonItem();
-            this.btnExit = new DevExpress.XtraBars.BarButtonItem();
-            this.tcMain = new DevExpress.XtraTab.XtraTabControl();
-            this.tpMain = new DevExpress.XtraTab.XtraTabPage();
-            this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.tpDesignMail = new DevExpress.XtraTab.XtraTabPage();
-            this.tpMailer = new DevExpress.XtraTab.XtraTabPage();
-            this.wizMail = new DevExpress.XtraWizard.WizardControl();
-            this.wizPageWelcome = new DevExpress.XtraWizard.WelcomeWizardPage();
-            this.wizMailRecipientFrom = new DevExpress.XtraWizard.WizardPage();
-            this.radMailRecipientsChooser = new DevExpress.XtraEditors.RadioGroup();
-            this.wizMailRecipientsFerox = new DevExpress.XtraWizard.WizardPage();
+            this.btnHome = new BarButtonItem();
+            this.btnDesignDocument = new BarButtonItem();
+            this.btnBulkMail = new BarButtonItem();
+            this.btnBulkSMS = new BarButtonItem();
+            this.btnConfigureMail = new BarButtonItem();
+            this.btnExit = new BarButtonItem();
+            this.tcMain = new XtraTabControl();
+            this.tpMain = new XtraTabPage();
+            this.labelControl1 = new LabelControl();
+            this.tpDesignMail = new XtraTabPage();
+            this.tpMailer = new XtraTabPage();
+            this.wizMail = new WizardControl();
+            this.wizPageWelcome = new WelcomeWizardPage();
+            this.wizMailRecipientFrom = new WizardPage();
+            this.radMailRecipientsChooser = new RadioGroup();
+            this.wizMailRecipientsFerox = new WizardPage();
             this.gridControl = new DevExpress.XtraGrid.GridControl();
-            this.bsCustomers = new System.Windows.Forms.BindingSource(this.components);
+            this.bsCustomers = new BindingSource(this.components);
             this.gridCustomers = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.colIndex = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colCustomerNumber = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colCustomerName = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colCustomertFirstName = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colEmailAddress = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colSelected = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colIndex = new GridColumn();
+            this.colCustomerNumber = new GridColumn();
+            this.colCustomerName = new GridColumn();
+            this.colCustomertFirstName = new GridColumn();
+            this.colEmailAddress = new GridColumn();
+            this.colSelected = new GridColumn();
             this.repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            this.memFinalExpression = new DevExpress.XtraEditors.MemoEdit();
-            this.pnlFilters = new DevExpress.XtraEditors.PanelControl();
-            this.hyperLinkEdit1 = new DevExpress.XtraEditors.HyperLinkEdit();
-            this.pnlMailInvFilter = new DevExpress.XtraEditors.PanelControl();
-            this.btnFilter = new DevExpress.XtraEditors.SimpleButton();
-            this.chkAllBranches = new DevExpress.XtraEditors.CheckEdit();
-            this.leBranches = new DevExpress.XtraEditors.LookUpEdit();
-            this.bsBranchName = new System.Windows.Forms.BindingSource(this.components);
-            this.lblBranch = new DevExpress.XtraEditors.LabelControl();
-            this.txtMailDescFilter = new DevExpress.XtraEditors.TextEdit();
-            this.labelControl26 = new DevExpress.XtraEditors.LabelControl();
-            this.chkIgnoreInvoices = new DevExpress.XtraEditors.CheckEdit();
-            this.chkByDateMail = new DevExpress.XtraEditors.CheckEdit();
-            this.pnlMailDGTB = new DevExpress.XtraEditors.PanelControl();
-            this.pnlContFromFeroxList = new DevExpress.XtraEditors.PanelControl();
-            this.btnFeroxSaveToList = new DevExpress.XtraEditors.SimpleButton();
-            this.chkSelection = new DevExpress.XtraEditors.CheckEdit();
-            this.wizMailExcelRecipients = new DevExpress.XtraWizard.WizardPage();
-            this.lstExcelTo = new System.Windows.Forms.ListView();
-            this.colName = new System.Windows.Forms.ColumnHeader();
-            this.colAddress = new System.Windows.Forms.ColumnHeader();
-            this.panelControl8 = new DevExpress.XtraEditors.PanelControl();
-            this.btnExcelSaveToList = new DevExpress.XtraEditors.SimpleButton();
-            this.btnClearExcel = new DevExpress.XtraEditors.SimpleButton();
-            this.btnSelectAllExcel = new DevExpress.XtraEditors.SimpleButton();
-            this.groupControl3 = new DevExpress.XtraEditors.GroupControl();
-            this.cmbSelectExcelEmailField = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
-            this.cmbSelectExcelNameField = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
-            this.lstSheets = new DevExpress.XtraEditors.ListBoxControl();
-            this.btnOpenExcelFile = new DevExpress.XtraEditors.SimpleButton();
+            this.memFinalExpression = new MemoEdit();
+            this.pnlFilters = new PanelControl();
+            this.hyperLinkEdit1 = new HyperLinkEdit();
+            this.pnlMailInvFilter = new PanelControl();
+            this.btnFilter = new SimpleButton();
+            this.chkAllBranches = new CheckEdit();
+            this.leBranches = new LookUpEdit();
+            this.bsBranchName = new BindingSource(this.components);
+            this.lblBranch = new LabelControl();
+            this.txtMailDescFilter = new TextEdit();
+            this.labelControl26 = new LabelControl();
+            this.chkIgnoreInvoices = new CheckEdit();
+            this.chkByDateMail = new CheckEdit();
+            this.pnlMailDGTB = new PanelControl();
+            this.pnlContFromFeroxList = new PanelControl();
+            this.btnFeroxSaveToList = new SimpleButton();
+            this.chkSelection = new CheckEdit();
+            this.wizMailExcelRecipients = new WizardPage();
+            this.lstExcelTo = new ListView();
+            this.colName = new ColumnHeader();
+            this.colAddress = new ColumnHeader();
+            this.panelControl8 = new PanelControl();
+            this.btnExcelSaveToList = new SimpleButton();
+            this.btnClearExcel = new SimpleButton();
+            this.btnSelectAllExcel = new SimpleButton();
+            this.groupControl3 = new GroupControl();
+            this.cmbSelectExcelEmailField = new ComboBoxEdit();
+            this.labelControl4 = new LabelControl();
+            this.cmbSelectExcelNameField = new ComboBoxEdit();
+            this.labelControl6 = new LabelControl();
+            this.lstSheets = new ListBoxControl();
+            this.btnOpenExcelFile = new SimpleButton();
             this.spreadsheetControl1 = new DevExpress.XtraSpreadsheet.SpreadsheetControl();
-            this.wizSavedLists = new DevExpress.XtraWizard.WizardPage();
-            this.lstSavedListTo = new System.Windows.Forms.ListView();
-            this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
-            this.panelControl9 = new DevExpress.XtraEditors.PanelControl();
-            this.btnPrintMailList = new DevExpress.XtraEditors.SimpleButton();
-            this.btnClearAllLists = new DevExpress.XtraEditors.SimpleButton();
-            this.btnSelectAllLists = new DevExpress.XtraEditors.SimpleButton();
-            this.groupControl5 = new DevExpress.XtraEditors.GroupControl();
-            this.lstLists = new DevExpress.XtraEditors.ListBoxControl();
-            this.wizMailProgress = new DevExpress.XtraWizard.WizardPage();
-            this.lstTo = new System.Windows.Forms.ListView();
-            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-            this.colStatus = new System.Windows.Forms.ColumnHeader();
-            this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
-            this.status = new DevExpress.XtraEditors.LabelControl();
-            this.pgbMailCount = new DevExpress.XtraEditors.ProgressBarControl();
-            this.panelControl2 = new DevExpress.XtraEditors.PanelControl();
-            this.btnPrintMailReport = new DevExpress.XtraEditors.SimpleButton();
-            this.btnSendMail = new DevExpress.XtraEditors.SimpleButton();
-            this.textThreads = new DevExpress.XtraEditors.SpinEdit();
-            this.labelControl22 = new DevExpress.XtraEditors.LabelControl();
-            this.txtFromMail = new DevExpress.XtraEditors.TextEdit();
-            this.labelControl31 = new DevExpress.XtraEditors.LabelControl();
-            this.txtMailSubject = new DevExpress.XtraEditors.TextEdit();
-            this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
-            this.wizMailFinish = new DevExpress.XtraWizard.CompletionWizardPage();
-            this.tpSMS = new DevExpress.XtraTab.XtraTabPage();
-            this.wizSMS = new DevExpress.XtraWizard.WizardControl();
-            this.wizPageWelcomeSMS = new DevExpress.XtraWizard.WelcomeWizardPage();
-            this.wizSMSRecipientFrom = new DevExpress.XtraWizard.WizardPage();
-            this.radSMSRecipientsChooser = new DevExpress.XtraEditors.RadioGroup();
-            this.wizSMSRecipientsFerox = new DevExpress.XtraWizard.WizardPage();
+            this.wizSavedLists = new WizardPage();
+            this.lstSavedListTo = new ListView();
+            this.columnHeader3 = new ColumnHeader();
+            this.columnHeader4 = new ColumnHeader();
+            this.panelControl9 = new PanelControl();
+            this.btnPrintMailList = new SimpleButton();
+            this.btnClearAllLists = new SimpleButton();
+            this.btnSelectAllLists = new SimpleButton();
+            this.groupControl5 = new GroupControl();
+            this.lstLists = new ListBoxControl();
+            this.wizMailProgress = new WizardPage();
+            this.lstTo = new ListView();
+            this.columnHeader1 = new ColumnHeader();
+            this.columnHeader2 = new ColumnHeader();
+            this.colStatus = new ColumnHeader();
+            this.groupControl1 = new GroupControl();
+            this.status = new LabelControl();
+            this.pgbMailCount = new ProgressBarControl();
+            this.panelControl2 = new PanelControl();
+            this.btnPrintMailReport = new SimpleButton();
+            this.btnSendMail = new SimpleButton();
+            this.textThreads = new SpinEdit();
+            this.labelControl22 = new LabelControl();
+            this.txtFromMail = new TextEdit();
+            this.labelControl31 = new LabelControl();
+            this.txtMailSubject = new TextEdit();
+            this.labelControl3 = new LabelControl();
+            this.wizMailFinish = new CompletionWizardPage();
+            this.tpSMS = new XtraTabPage();
+            this.wizSMS = new WizardControl();
+            this.wizPageWelcomeSMS = new WelcomeWizardPage();
+            this.wizSMSRecipientFrom = new WizardPage();
+            this.radSMSRecipientsChooser = new RadioGroup();
+            this.wizSMSRecipientsFerox = new WizardPage();
             this.gridControl1 = new DevExpress.XtraGrid.GridControl();
-            this.bsSMSCustomers = new System.Windows.Forms.BindingSource(this.components);
+            this.bsSMSCustomers = new BindingSource(this.components);
             this.gridCustomersSMS = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.gridColumn1 = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.gridColumn2 = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.gridColumn3 = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.gridColumn4 = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.gridColumn5 = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.gridColumn6 = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumn1 = new GridColumn();
+            this.gridColumn2 = new GridColumn();
+            this.gridColumn3 = new GridColumn();
+            this.gridColumn4 = new GridColumn();
+            this.gridColumn5 = new GridColumn();
+            this.gridColumn6 = new GridColumn();
             this.repositoryItemCheckEdit2 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            this.memFinalExpressionSMS = new DevExpress.XtraEditors.MemoEdit();
-            this.pnlFiltersSMS = new DevExpress.XtraEditors.PanelControl();
-            this.hyperLinkEdit2 = new DevExpress.XtraEditors.HyperLinkEdit();
-            this.pnlSMSLeft = new DevExpress.XtraEditors.PanelControl();
-            this.btnFilterSMS = new DevExpress.XtraEditors.SimpleButton();
-            this.txtSMSDescFilter = new DevExpress.XtraEditors.TextEdit();
-            this.labelControl30 = new DevExpress.XtraEditors.LabelControl();
-            this.chkIgnoreInvoicesSMS = new DevExpress.XtraEditors.CheckEdit();
-            this.chkByDateSMS = new DevExpress.XtraEditors.CheckEdit();
-            this.pnlSMSDGTB = new DevExpress.XtraEditors.PanelControl();
-            this.panelControl4 = new DevExpress.XtraEditors.PanelControl();
-            this.btnFeroxSaveToListSMS = new DevExpress.XtraEditors.SimpleButton();
-            this.chkSelectionSMS = new DevExpress.XtraEditors.CheckEdit();
-            this.wizSMSExcelRecipients = new DevExpress.XtraWizard.WizardPage();
-            this.lstExcelToSMS = new System.Windows.Forms.ListView();
-            this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
-            this.panelControl10 = new DevExpress.XtraEditors.PanelControl();
-            this.btnExcelSaveToListSMS = new DevExpress.XtraEditors.SimpleButton();
-            this.btnClearExcelSMS = new DevExpress.XtraEditors.SimpleButton();
-            this.btnSelectAllExcelSMS = new DevExpress.XtraEditors.SimpleButton();
-            this.groupControl7 = new DevExpress.XtraEditors.GroupControl();
-            this.cmbSelectExcelCellField = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.labelControl16 = new DevExpress.XtraEditors.LabelControl();
-            this.cmbSelectExcelNameFieldSMS = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.labelControl17 = new DevExpress.XtraEditors.LabelControl();
-            this.lstSheetsSMS = new DevExpress.XtraEditors.ListBoxControl();
-            this.btnOpenExcelFileSMS = new DevExpress.XtraEditors.SimpleButton();
+            this.memFinalExpressionSMS = new MemoEdit();
+            this.pnlFiltersSMS = new PanelControl();
+            this.hyperLinkEdit2 = new HyperLinkEdit();
+            this.pnlSMSLeft = new PanelControl();
+            this.btnFilterSMS = new SimpleButton();
+            this.txtSMSDescFilter = new TextEdit();
+            this.labelControl30 = new LabelControl();
+            this.chkIgnoreInvoicesSMS = new CheckEdit();
+            this.chkByDateSMS = new CheckEdit();
+            this.pnlSMSDGTB = new PanelControl();
+            this.panelControl4 = new PanelControl();
+            this.btnFeroxSaveToListSMS = new SimpleButton();
+            this.chkSelectionSMS = new CheckEdit();
+            this.wizSMSExcelRecipients = new WizardPage();
+            this.lstExcelToSMS = new ListView();
+            this.columnHeader5 = new ColumnHeader();
+            this.columnHeader6 = new ColumnHeader();
+            this.panelControl10 = new PanelControl();
+            this.btnExcelSaveToListSMS = new SimpleButton();
+            this.btnClearExcelSMS = new SimpleButton();
+            this.btnSelectAllExcelSMS = new SimpleButton();
+            this.groupControl7 = new GroupControl();
+            this.cmbSelectExcelCellField = new ComboBoxEdit();
+            this.labelControl16 = new LabelControl();
+            this.cmbSelectExcelNameFieldSMS = new ComboBoxEdit();
+            this.labelControl17 = new LabelControl();
+            this.lstSheetsSMS = new ListBoxControl();
+            this.btnOpenExcelFileSMS = new SimpleButton();
             this.spreadsheetControl2 = new DevExpress.XtraSpreadsheet.SpreadsheetControl();
-            this.wizSavedListsSMS = new DevExpress.XtraWizard.WizardPage();
-            this.lstSavedListToSMS = new System.Windows.Forms.ListView();
-            this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader8 = new System.Windows.Forms.ColumnHeader();
-            this.panelControl11 = new DevExpress.XtraEditors.PanelControl();
-            this.btnPrintSMSList = new DevExpress.XtraEditors.SimpleButton();
-            this.btnClearAllListsSMS = new DevExpress.XtraEditors.SimpleButton();
-            this.btnSelectAllListsSMS = new DevExpress.XtraEditors.SimpleButton();
-            this.groupControl9 = new DevExpress.XtraEditors.GroupControl();
-            this.lstListsSMS = new DevExpress.XtraEditors.ListBoxControl();
-            this.wizSMSProgress = new DevExpress.XtraWizard.WizardPage();
-            this.lstToSMS = new System.Windows.Forms.ListView();
-            this.columnHeader9 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader10 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader11 = new System.Windows.Forms.ColumnHeader();
-            this.groupControl11 = new DevExpress.XtraEditors.GroupControl();
-            this.statusSMS = new DevExpress.XtraEditors.LabelControl();
-            this.pgbRecords = new DevExpress.XtraEditors.ProgressBarControl();
-            this.groupControl10 = new DevExpress.XtraEditors.GroupControl();
-            this.meSMSText = new DevExpress.XtraEditors.MemoEdit();
-            this.panelControl5 = new DevExpress.XtraEditors.PanelControl();
-            this.btnPrintSMSReport = new DevExpress.XtraEditors.SimpleButton();
-            this.btnSendSMS = new DevExpress.XtraEditors.SimpleButton();
-            this.lblCreditBalance2 = new DevExpress.XtraEditors.LabelControl();
-            this.labelControl23 = new DevExpress.XtraEditors.LabelControl();
-            this.lblRequiredCredits = new DevExpress.XtraEditors.LabelControl();
-            this.labelControl25 = new DevExpress.XtraEditors.LabelControl();
-            this.lblNoOfContacts = new DevExpress.XtraEditors.LabelControl();
-            this.labelControl19 = new DevExpress.XtraEditors.LabelControl();
-            this.txtCredits = new DevExpress.XtraEditors.TextEdit();
-            this.labelControl21 = new DevExpress.XtraEditors.LabelControl();
-            this.txtMessageLength = new DevExpress.XtraEditors.TextEdit();
-            this.labelControl20 = new DevExpress.XtraEditors.LabelControl();
+            this.wizSavedListsSMS = new WizardPage();
+            this.lstSavedListToSMS = new ListView();
+            this.columnHeader7 = new ColumnHeader();
+            this.columnHeader8 = new ColumnHeader();
+            this.panelControl11 = new PanelControl();
+            this.btnPrintSMSList = new SimpleButton();
+            this.btnClearAllListsSMS = new SimpleButton();
+            this.btnSelectAllListsSMS = new SimpleButton();
+            this.groupControl9 = new GroupControl();
+            this.lstListsSMS = new ListBoxControl();
+            this.wizSMSProgress = new WizardPage();
+            this.lstToSMS = new ListView();
+            this.columnHeader9 = new ColumnHeader();
+            this.columnHeader10 = new ColumnHeader();
+            this.columnHeader11 = new ColumnHeader();
+            this.groupControl11 = new GroupControl();
+            this.statusSMS = new LabelControl();
+            this.pgbRecords = new ProgressBarControl();
+            this.groupControl10 = new GroupControl();
+            this.meSMSText = new MemoEdit();
+            this.panelControl5 = new PanelControl();
+            this.btnPrintSMSReport = new SimpleButton();
+            this.btnSendSMS = new SimpleButton();
+            this.lblCreditBalance2 = new LabelControl();
+            this.labelControl23 = new LabelControl();
+            this.lblRequiredCredits = new LabelControl();
+            this.labelControl25 = new LabelControl();
+            this.lblNoOfContacts = new LabelControl();
+            this.labelControl19 = new LabelControl();
+            this.txtCredits = new TextEdit();
+            this.labelControl21 = new LabelControl();
+            this.txtMessageLength = new TextEdit();
+            this.labelControl20 = new LabelControl();
             this.gaugeControl1 = new DevExpress.XtraGauges.Win.GaugeControl();
             this.stateIndicatorGauge2 = new DevExpress.XtraGauges.Win.Gauges.State.StateIndicatorGauge();
             this.stateIndicatorComponent2 = new DevExpress.XtraGauges.Win.Gauges.State.StateIndicatorComponent();
-            this.wizSMSFinish = new DevExpress.XtraWizard.CompletionWizardPage();
-            this.panelControl6 = new DevExpress.XtraEditors.PanelControl();
-            this.lblCreditBalance = new DevExpress.XtraEditors.LabelControl();
-            this.labelControl15 = new DevExpress.XtraEditors.LabelControl();
-            this.labelControl14 = new DevExpress.XtraEditors.LabelControl();
+            this.wizSMSFinish = new CompletionWizardPage();
+            this.panelControl6 = new PanelControl();
+            this.lblCreditBalance = new LabelControl();
+            this.labelControl15 = new LabelControl();
+            this.labelControl14 = new LabelControl();
             this.sIndicator = new DevExpress.XtraGauges.Win.GaugeControl();
             this.stateIndicatorGauge1 = new DevExpress.XtraGauges.Win.Gauges.State.StateIndicatorGauge();
             this.stateIndicatorComponent1 = new DevExpress.XtraGauges.Win.Gauges.State.StateIndicatorComponent();
@@ -198,45 +206,44 @@ namespace BulkMailer
             // 
             // ribbon
             // 
-            this.ribbon.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ribbon.Items.AddRange(new ToolStripItem[] {
             this.btnHome,
             this.btnDesignDocument,
             this.btnBulkMail,
             this.btnBulkSMS,
             this.btnConfigureMail,
             this.btnExit});
-            this.ribbon.Name = "ribbon";
             // 
             // btnHome
             // 
             this.btnHome.Caption = "Home";
-            this.btnHome.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnHome_ItemClick);
+            this.btnHome.ItemClick += new ItemClickEventHandler(this.btnHome_ItemClick);
             // 
             // btnDesignDocument
             // 
             this.btnDesignDocument.Caption = "Design Document";
-            this.btnDesignDocument.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnDesignDocument_ItemClick);
+            this.btnDesignDocument.ItemClick += new ItemClickEventHandler(this.btnDesignDocument_ItemClick);
             // 
             // btnBulkMail
             // 
             this.btnBulkMail.Caption = "Bulk Mail";
             this.btnBulkMail.Enabled = false;
-            this.btnBulkMail.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnBulkMail_ItemClick);
+            this.btnBulkMail.ItemClick += new ItemClickEventHandler(this.btnBulkMail_ItemClick);
             // 
             // btnBulkSMS
             // 
             this.btnBulkSMS.Caption = "Bulk SMS";
-            this.btnBulkSMS.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnBulkSMS_ItemClick);
+            this.btnBulkSMS.ItemClick += new ItemClickEventHandler(this.btnBulkSMS_ItemClick);
             // 
             // btnConfigureMail
             // 
             this.btnConfigureMail.Caption = "Configure Mail";
-            this.btnConfigureMail.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnConfigureMail_ItemClick);
+            this.btnConfigureMail.ItemClick += new ItemClickEventHandler(this.btnConfigureMail_ItemClick);
             // 
             // btnExit
             // 
             this.btnExit.Caption = "Exit";
-            this.btnExit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnExit_ItemClick);
+            this.btnExit.ItemClick += new ItemClickEventHandler(this.btnExit_ItemClick);
             // 
             // tcMain
             // 
@@ -244,37 +251,31 @@ namespace BulkMailer
             this.tcMain.Controls.Add(this.tpDesignMail);
             this.tcMain.Controls.Add(this.tpMailer);
             this.tcMain.Controls.Add(this.tpSMS);
-            this.tcMain.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tcMain.Name = "tcMain";
+            this.tcMain.Dock = DockStyle.Fill;
             // 
             // tpMain
             // 
             this.tpMain.Controls.Add(this.labelControl1);
-            this.tpMain.Name = "tpMain";
             this.tpMain.Text = "Home";
             // 
             // labelControl1
             // 
             this.labelControl1.Location = new System.Drawing.Point(20, 20);
-            this.labelControl1.Name = "labelControl1";
             this.labelControl1.Text = "Design a document, then send it by Bulk Mail, or send a text by Bulk SMS.";
             // 
             // tpDesignMail
             // 
-            this.tpDesignMail.Name = "tpDesignMail";
             this.tpDesignMail.Text = "Design Document";
             // 
             // tpMailer
             // 
             this.tpMailer.Controls.Add(this.wizMail);
-            this.tpMailer.Name = "tpMailer";
             this.tpMailer.Text = "Bulk Mail";
             // 
             // wizMail
             // 
-            this.wizMail.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.wizMail.Name = "wizMail";
-            this.wizMail.Pages.AddRange(new DevExpress.XtraWizard.BaseWizardPage[] {
+            this.wizMail.Dock = DockStyle.Fill;
+            this.wizMail.Pages.AddRange(new BaseWizardPage[] {
             this.wizPageWelcome,
             this.wizMailRecipientFrom,
             this.wizMailRecipientsFerox,
@@ -282,29 +283,26 @@ namespace BulkMailer
             this.wizSavedLists,
             this.wizMailProgress,
             this.wizMailFinish});
-            this.wizMail.SelectedPageChanging += new DevExpress.XtraWizard.WizardPageChangingEventHandler(this.wiz_SelectedPageChanging);
+            this.wizMail.SelectedPageChanging += new WizardPageChangingEventHandler(this.wiz_SelectedPageChanging);
             // 
             // wizPageWelcome
             // 
-            this.wizPageWelcome.Name = "wizPageWelcome";
             this.wizPageWelcome.Text = "Welcome to the Bulk Mail wizard: press Next to choose the recipients.";
             // 
             // wizMailRecipientFrom
             // 
             this.wizMailRecipientFrom.Controls.Add(this.radMailRecipientsChooser);
-            this.wizMailRecipientFrom.Name = "wizMailRecipientFrom";
             this.wizMailRecipientFrom.Text = "Where do the recipients come from?";
             // 
             // radMailRecipientsChooser
             // 
-            this.radMailRecipientsChooser.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.radMailRecipientsChooser.Name = "radMailRecipientsChooser";
+            this.radMailRecipientsChooser.Dock = DockStyle.Fill;
             this.radMailRecipientsChooser.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "Accounting data"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Spreadsheet"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "Saved lists"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(3, "Dashboard")});
-            this.radMailRecipientsChooser.SelectedIndexChanged += new System.EventHandler(this.radMailRecipientsChooser_SelectedIndexChanged);
+            this.radMailRecipientsChooser.SelectedIndexChanged += new EventHandler(this.radMailRecipientsChooser_SelectedIndexChanged);
             // 
             // wizMailRecipientsFerox
             // 
@@ -314,7 +312,6 @@ namespace BulkMailer
             this.wizMailRecipientsFerox.Controls.Add(this.hyperLinkEdit1);
             this.wizMailRecipientsFerox.Controls.Add(this.pnlMailInvFilter);
             this.wizMailRecipientsFerox.Controls.Add(this.pnlContFromFeroxList);
-            this.wizMailRecipientsFerox.Name = "wizMailRecipientsFerox";
             this.wizMailRecipientsFerox.Text = "Choose the customers";
             // 
             // bsCustomers
@@ -324,13 +321,12 @@ namespace BulkMailer
             // gridControl
             // 
             this.gridControl.DataSource = this.bsCustomers;
-            this.gridControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridControl.Dock = DockStyle.Fill;
             this.gridControl.MainView = this.gridCustomers;
-            this.gridControl.Name = "gridControl";
             // 
             // gridCustomers
             // 
-            this.gridCustomers.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gridCustomers.Columns.AddRange(new GridColumn[] {
             this.colIndex,
             this.colCustomerNumber,
             this.colCustomerName,
@@ -339,7 +335,7 @@ namespace BulkMailer
             this.colSelected});
             this.gridCustomers.GridControl = this.gridControl;
             this.gridCustomers.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.gridCustomers_CustomUnboundColumnData);
-            this.gridCustomers.ColumnFilterChanged += new System.EventHandler(this.gridCustomers_ColumnFilterChanged);
+            this.gridCustomers.ColumnFilterChanged += new EventHandler(this.gridCustomers_ColumnFilterChanged);
             // 
             // colIndex
             // 
@@ -387,22 +383,19 @@ namespace BulkMailer
             // 
             // memFinalExpression
             // 
-            this.memFinalExpression.Dock = System.Windows.Forms.DockStyle.Top;
-            this.memFinalExpression.Name = "memFinalExpression";
+            this.memFinalExpression.Dock = DockStyle.Top;
             this.memFinalExpression.ReadOnly = true;
             this.memFinalExpression.Size = new System.Drawing.Size(600, 36);
             // 
             // pnlFilters
             // 
             this.pnlFilters.AutoScroll = true;
-            this.pnlFilters.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnlFilters.Name = "pnlFilters";
+            this.pnlFilters.Dock = DockStyle.Top;
             this.pnlFilters.Size = new System.Drawing.Size(600, 90);
             // 
             // hyperLinkEdit1
             // 
-            this.hyperLinkEdit1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.hyperLinkEdit1.Name = "hyperLinkEdit1";
+            this.hyperLinkEdit1.Dock = DockStyle.Top;
             this.hyperLinkEdit1.Text = "Add a filter row";
             this.hyperLinkEdit1.OpenLink += new DevExpress.XtraEditors.Controls.OpenLinkEventHandler(this.hyperLinkEdit1_OpenLink);
             // 
@@ -417,51 +410,43 @@ namespace BulkMailer
             this.pnlMailInvFilter.Controls.Add(this.leBranches);
             this.pnlMailInvFilter.Controls.Add(this.chkAllBranches);
             this.pnlMailInvFilter.Controls.Add(this.btnFilter);
-            this.pnlMailInvFilter.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnlMailInvFilter.Name = "pnlMailInvFilter";
+            this.pnlMailInvFilter.Dock = DockStyle.Top;
             this.pnlMailInvFilter.Size = new System.Drawing.Size(600, 150);
             // 
             // pnlMailDGTB
             // 
-            this.pnlMailDGTB.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnlMailDGTB.Name = "pnlMailDGTB";
+            this.pnlMailDGTB.Dock = DockStyle.Top;
             this.pnlMailDGTB.Size = new System.Drawing.Size(600, 60);
             // 
             // chkByDateMail
             // 
             this.chkByDateMail.Location = new System.Drawing.Point(5, 65);
-            this.chkByDateMail.Name = "chkByDateMail";
             this.chkByDateMail.Text = "By date";
             // 
             // chkIgnoreInvoices
             // 
             this.chkIgnoreInvoices.Location = new System.Drawing.Point(110, 65);
-            this.chkIgnoreInvoices.Name = "chkIgnoreInvoices";
             this.chkIgnoreInvoices.Text = "Ignore invoices";
             // 
             // labelControl26
             // 
             this.labelControl26.Location = new System.Drawing.Point(5, 95);
-            this.labelControl26.Name = "labelControl26";
             this.labelControl26.Text = "Description";
             // 
             // txtMailDescFilter
             // 
             this.txtMailDescFilter.Location = new System.Drawing.Point(80, 92);
-            this.txtMailDescFilter.Name = "txtMailDescFilter";
             this.txtMailDescFilter.Size = new System.Drawing.Size(130, 20);
             // 
             // lblBranch
             // 
             this.lblBranch.Location = new System.Drawing.Point(230, 95);
-            this.lblBranch.Name = "lblBranch";
             this.lblBranch.Text = "Branch";
             this.lblBranch.Visible = false;
             // 
             // leBranches
             // 
             this.leBranches.Location = new System.Drawing.Point(280, 92);
-            this.leBranches.Name = "leBranches";
             this.leBranches.Properties.DataSource = this.bsBranchName;
             this.leBranches.Properties.DisplayMember = "Branch";
             this.leBranches.Size = new System.Drawing.Size(130, 20);
@@ -470,38 +455,33 @@ namespace BulkMailer
             // chkAllBranches
             // 
             this.chkAllBranches.Location = new System.Drawing.Point(420, 92);
-            this.chkAllBranches.Name = "chkAllBranches";
             this.chkAllBranches.Text = "All branches";
             this.chkAllBranches.Visible = false;
             // 
             // btnFilter
             // 
             this.btnFilter.Location = new System.Drawing.Point(5, 120);
-            this.btnFilter.Name = "btnFilter";
             this.btnFilter.Text = "Filter";
-            this.btnFilter.Click += new System.EventHandler(this.btnFilter_Click);
+            this.btnFilter.Click += new EventHandler(this.btnFilter_Click);
             // 
             // pnlContFromFeroxList
             // 
             this.pnlContFromFeroxList.Controls.Add(this.btnFeroxSaveToList);
             this.pnlContFromFeroxList.Controls.Add(this.chkSelection);
-            this.pnlContFromFeroxList.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlContFromFeroxList.Name = "pnlContFromFeroxList";
+            this.pnlContFromFeroxList.Dock = DockStyle.Bottom;
             this.pnlContFromFeroxList.Size = new System.Drawing.Size(600, 30);
             // 
             // btnFeroxSaveToList
             // 
-            this.btnFeroxSaveToList.Dock = System.Windows.Forms.DockStyle.Right;
-            this.btnFeroxSaveToList.Name = "btnFeroxSaveToList";
+            this.btnFeroxSaveToList.Dock = DockStyle.Right;
             this.btnFeroxSaveToList.Text = "Save to list";
-            this.btnFeroxSaveToList.Click += new System.EventHandler(this.btnMelvinixSaveToList_Click);
+            this.btnFeroxSaveToList.Click += new EventHandler(this.btnMelvinixSaveToList_Click);
             // 
             // chkSelection
             // 
-            this.chkSelection.Dock = System.Windows.Forms.DockStyle.Left;
-            this.chkSelection.Name = "chkSelection";
+            this.chkSelection.Dock = DockStyle.Left;
             this.chkSelection.Text = "Select all";
-            this.chkSelection.CheckedChanged += new System.EventHandler(this.chkSelection_CheckedChanged);
+            this.chkSelection.CheckedChanged += new EventHandler(this.chkSelection_CheckedChanged);
             // 
             // wizMailExcelRecipients
             // 
@@ -509,19 +489,17 @@ namespace BulkMailer
             this.wizMailExcelRecipients.Controls.Add(this.panelControl8);
             this.wizMailExcelRecipients.Controls.Add(this.groupControl3);
             this.wizMailExcelRecipients.Controls.Add(this.spreadsheetControl1);
-            this.wizMailExcelRecipients.Name = "wizMailExcelRecipients";
             this.wizMailExcelRecipients.Text = "Choose the recipients from a spreadsheet";
             // 
             // lstExcelTo
             // 
             this.lstExcelTo.CheckBoxes = true;
-            this.lstExcelTo.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lstExcelTo.Columns.AddRange(new ColumnHeader[] {
             this.colName,
             this.colAddress});
-            this.lstExcelTo.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lstExcelTo.Name = "lstExcelTo";
-            this.lstExcelTo.View = System.Windows.Forms.View.Details;
-            this.lstExcelTo.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.lstExcelTo_ItemChecked);
+            this.lstExcelTo.Dock = DockStyle.Fill;
+            this.lstExcelTo.View = View.Details;
+            this.lstExcelTo.ItemChecked += new ItemCheckedEventHandler(this.lstExcelTo_ItemChecked);
             // 
             // colName
             // 
@@ -538,30 +516,26 @@ namespace BulkMailer
             this.panelControl8.Controls.Add(this.btnExcelSaveToList);
             this.panelControl8.Controls.Add(this.btnClearExcel);
             this.panelControl8.Controls.Add(this.btnSelectAllExcel);
-            this.panelControl8.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelControl8.Name = "panelControl8";
+            this.panelControl8.Dock = DockStyle.Bottom;
             this.panelControl8.Size = new System.Drawing.Size(600, 30);
             // 
             // btnExcelSaveToList
             // 
-            this.btnExcelSaveToList.Dock = System.Windows.Forms.DockStyle.Right;
-            this.btnExcelSaveToList.Name = "btnExcelSaveToList";
+            this.btnExcelSaveToList.Dock = DockStyle.Right;
             this.btnExcelSaveToList.Text = "Save to list";
-            this.btnExcelSaveToList.Click += new System.EventHandler(this.btnExcelSaveToList_Click);
+            this.btnExcelSaveToList.Click += new EventHandler(this.btnExcelSaveToList_Click);
             // 
             // btnClearExcel
             // 
-            this.btnClearExcel.Dock = System.Windows.Forms.DockStyle.Left;
-            this.btnClearExcel.Name = "btnClearExcel";
+            this.btnClearExcel.Dock = DockStyle.Left;
             this.btnClearExcel.Text = "Clear all";
-            this.btnClearExcel.Click += new System.EventHandler(this.btnClearExcel_Click);
+            this.btnClearExcel.Click += new EventHandler(this.btnClearExcel_Click);
             // 
             // btnSelectAllExcel
             // 
-            this.btnSelectAllExcel.Dock = System.Windows.Forms.DockStyle.Left;
-            this.btnSelectAllExcel.Name = "btnSelectAllExcel";
+            this.btnSelectAllExcel.Dock = DockStyle.Left;
             this.btnSelectAllExcel.Text = "Select all";
-            this.btnSelectAllExcel.Click += new System.EventHandler(this.btnSelectAllExcel_Click);
+            this.btnSelectAllExcel.Click += new EventHandler(this.btnSelectAllExcel_Click);
             // 
             // groupControl3
             // 
@@ -571,53 +545,45 @@ namespace BulkMailer
             this.groupControl3.Controls.Add(this.labelControl6);
             this.groupControl3.Controls.Add(this.lstSheets);
             this.groupControl3.Controls.Add(this.btnOpenExcelFile);
-            this.groupControl3.Dock = System.Windows.Forms.DockStyle.Left;
-            this.groupControl3.Name = "groupControl3";
+            this.groupControl3.Dock = DockStyle.Left;
             this.groupControl3.Size = new System.Drawing.Size(220, 300);
             this.groupControl3.Text = "Workbook";
             // 
             // cmbSelectExcelEmailField
             // 
-            this.cmbSelectExcelEmailField.Dock = System.Windows.Forms.DockStyle.Top;
-            this.cmbSelectExcelEmailField.Name = "cmbSelectExcelEmailField";
-            this.cmbSelectExcelEmailField.SelectedIndexChanged += new System.EventHandler(this.cmbSelectExcelEmailField_SelectedIndexChanged);
+            this.cmbSelectExcelEmailField.Dock = DockStyle.Top;
+            this.cmbSelectExcelEmailField.SelectedIndexChanged += new EventHandler(this.cmbSelectExcelEmailField_SelectedIndexChanged);
             // 
             // labelControl4
             // 
-            this.labelControl4.Dock = System.Windows.Forms.DockStyle.Top;
-            this.labelControl4.Name = "labelControl4";
+            this.labelControl4.Dock = DockStyle.Top;
             this.labelControl4.Text = "E-mail column";
             // 
             // cmbSelectExcelNameField
             // 
-            this.cmbSelectExcelNameField.Dock = System.Windows.Forms.DockStyle.Top;
-            this.cmbSelectExcelNameField.Name = "cmbSelectExcelNameField";
-            this.cmbSelectExcelNameField.SelectedIndexChanged += new System.EventHandler(this.cmbSelectExcelField_SelectedIndexChanged);
+            this.cmbSelectExcelNameField.Dock = DockStyle.Top;
+            this.cmbSelectExcelNameField.SelectedIndexChanged += new EventHandler(this.cmbSelectExcelField_SelectedIndexChanged);
             // 
             // labelControl6
             // 
-            this.labelControl6.Dock = System.Windows.Forms.DockStyle.Top;
-            this.labelControl6.Name = "labelControl6";
+            this.labelControl6.Dock = DockStyle.Top;
             this.labelControl6.Text = "Name column";
             // 
             // lstSheets
             // 
-            this.lstSheets.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lstSheets.Name = "lstSheets";
+            this.lstSheets.Dock = DockStyle.Top;
             this.lstSheets.Size = new System.Drawing.Size(200, 100);
-            this.lstSheets.SelectedIndexChanged += new System.EventHandler(this.lstSheets_SelectedIndexChanged);
-            this.lstSheets.DataSourceChanged += new System.EventHandler(this.lstSheets_DataSourceChanged);
+            this.lstSheets.SelectedIndexChanged += new EventHandler(this.lstSheets_SelectedIndexChanged);
+            this.lstSheets.DataSourceChanged += new EventHandler(this.lstSheets_DataSourceChanged);
             // 
             // btnOpenExcelFile
             // 
-            this.btnOpenExcelFile.Dock = System.Windows.Forms.DockStyle.Top;
-            this.btnOpenExcelFile.Name = "btnOpenExcelFile";
+            this.btnOpenExcelFile.Dock = DockStyle.Top;
             this.btnOpenExcelFile.Text = "Open";
-            this.btnOpenExcelFile.Click += new System.EventHandler(this.btnOpenExcelFile_Click);
+            this.btnOpenExcelFile.Click += new EventHandler(this.btnOpenExcelFile_Click);
             // 
             // spreadsheetControl1
             // 
-            this.spreadsheetControl1.Name = "spreadsheetControl1";
             this.spreadsheetControl1.Visible = false;
             // 
             // wizSavedLists
@@ -625,19 +591,17 @@ namespace BulkMailer
             this.wizSavedLists.Controls.Add(this.lstSavedListTo);
             this.wizSavedLists.Controls.Add(this.panelControl9);
             this.wizSavedLists.Controls.Add(this.groupControl5);
-            this.wizSavedLists.Name = "wizSavedLists";
             this.wizSavedLists.Text = "Choose a saved list";
             // 
             // lstSavedListTo
             // 
             this.lstSavedListTo.CheckBoxes = true;
-            this.lstSavedListTo.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lstSavedListTo.Columns.AddRange(new ColumnHeader[] {
             this.columnHeader3,
             this.columnHeader4});
-            this.lstSavedListTo.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lstSavedListTo.Name = "lstSavedListTo";
-            this.lstSavedListTo.View = System.Windows.Forms.View.Details;
-            this.lstSavedListTo.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.lstSavedListTo_ItemChecked);
+            this.lstSavedListTo.Dock = DockStyle.Fill;
+            this.lstSavedListTo.View = View.Details;
+            this.lstSavedListTo.ItemChecked += new ItemCheckedEventHandler(this.lstSavedListTo_ItemChecked);
             // 
             // columnHeader3
             // 
@@ -654,62 +618,54 @@ namespace BulkMailer
             this.panelControl9.Controls.Add(this.btnPrintMailList);
             this.panelControl9.Controls.Add(this.btnClearAllLists);
             this.panelControl9.Controls.Add(this.btnSelectAllLists);
-            this.panelControl9.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelControl9.Name = "panelControl9";
+            this.panelControl9.Dock = DockStyle.Bottom;
             this.panelControl9.Size = new System.Drawing.Size(600, 30);
             // 
             // btnPrintMailList
             // 
-            this.btnPrintMailList.Dock = System.Windows.Forms.DockStyle.Right;
-            this.btnPrintMailList.Name = "btnPrintMailList";
+            this.btnPrintMailList.Dock = DockStyle.Right;
             this.btnPrintMailList.Text = "Print";
-            this.btnPrintMailList.Click += new System.EventHandler(this.btnPrintMailList_Click);
+            this.btnPrintMailList.Click += new EventHandler(this.btnPrintMailList_Click);
             // 
             // btnClearAllLists
             // 
-            this.btnClearAllLists.Dock = System.Windows.Forms.DockStyle.Left;
-            this.btnClearAllLists.Name = "btnClearAllLists";
+            this.btnClearAllLists.Dock = DockStyle.Left;
             this.btnClearAllLists.Text = "Clear all";
-            this.btnClearAllLists.Click += new System.EventHandler(this.btnClearAllLists_Click);
+            this.btnClearAllLists.Click += new EventHandler(this.btnClearAllLists_Click);
             // 
             // btnSelectAllLists
             // 
-            this.btnSelectAllLists.Dock = System.Windows.Forms.DockStyle.Left;
-            this.btnSelectAllLists.Name = "btnSelectAllLists";
+            this.btnSelectAllLists.Dock = DockStyle.Left;
             this.btnSelectAllLists.Text = "Select all";
-            this.btnSelectAllLists.Click += new System.EventHandler(this.btnSelectAllLists_Click);
+            this.btnSelectAllLists.Click += new EventHandler(this.btnSelectAllLists_Click);
             // 
             // groupControl5
             // 
             this.groupControl5.Controls.Add(this.lstLists);
-            this.groupControl5.Dock = System.Windows.Forms.DockStyle.Left;
-            this.groupControl5.Name = "groupControl5";
+            this.groupControl5.Dock = DockStyle.Left;
             this.groupControl5.Size = new System.Drawing.Size(200, 300);
             this.groupControl5.Text = "Saved lists";
             // 
             // lstLists
             // 
-            this.lstLists.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lstLists.Name = "lstLists";
-            this.lstLists.SelectedIndexChanged += new System.EventHandler(this.lstLists_SelectedIndexChanged);
+            this.lstLists.Dock = DockStyle.Fill;
+            this.lstLists.SelectedIndexChanged += new EventHandler(this.lstLists_SelectedIndexChanged);
             // 
             // wizMailProgress
             // 
             this.wizMailProgress.Controls.Add(this.lstTo);
             this.wizMailProgress.Controls.Add(this.groupControl1);
             this.wizMailProgress.Controls.Add(this.panelControl2);
-            this.wizMailProgress.Name = "wizMailProgress";
             this.wizMailProgress.Text = "Send the mail";
             // 
             // lstTo
             // 
-            this.lstTo.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lstTo.Columns.AddRange(new ColumnHeader[] {
             this.columnHeader1,
             this.columnHeader2,
             this.colStatus});
-            this.lstTo.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lstTo.Name = "lstTo";
-            this.lstTo.View = System.Windows.Forms.View.Details;
+            this.lstTo.Dock = DockStyle.Fill;
+            this.lstTo.View = View.Details;
             // 
             // columnHeader1
             // 
@@ -730,20 +686,17 @@ namespace BulkMailer
             // 
             this.groupControl1.Controls.Add(this.status);
             this.groupControl1.Controls.Add(this.pgbMailCount);
-            this.groupControl1.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.groupControl1.Name = "groupControl1";
+            this.groupControl1.Dock = DockStyle.Bottom;
             this.groupControl1.Size = new System.Drawing.Size(600, 60);
             this.groupControl1.Text = "Progress";
             // 
             // status
             // 
-            this.status.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.status.Name = "status";
+            this.status.Dock = DockStyle.Bottom;
             // 
             // pgbMailCount
             // 
-            this.pgbMailCount.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pgbMailCount.Name = "pgbMailCount";
+            this.pgbMailCount.Dock = DockStyle.Top;
             // 
             // panelControl2
             // 
@@ -755,39 +708,33 @@ namespace BulkMailer
             this.panelControl2.Controls.Add(this.textThreads);
             this.panelControl2.Controls.Add(this.btnSendMail);
             this.panelControl2.Controls.Add(this.btnPrintMailReport);
-            this.panelControl2.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panelControl2.Name = "panelControl2";
+            this.panelControl2.Dock = DockStyle.Top;
             this.panelControl2.Size = new System.Drawing.Size(600, 65);
             // 
             // labelControl3
             // 
             this.labelControl3.Location = new System.Drawing.Point(5, 8);
-            this.labelControl3.Name = "labelControl3";
             this.labelControl3.Text = "Subject";
             // 
             // txtMailSubject
             // 
             this.txtMailSubject.Location = new System.Drawing.Point(60, 5);
-            this.txtMailSubject.Name = "txtMailSubject";
             this.txtMailSubject.Size = new System.Drawing.Size(350, 20);
-            this.txtMailSubject.EditValueChanged += new System.EventHandler(this.txtMailSubject_EditValueChanged);
+            this.txtMailSubject.EditValueChanged += new EventHandler(this.txtMailSubject_EditValueChanged);
             // 
             // labelControl31
             // 
             this.labelControl31.Location = new System.Drawing.Point(5, 38);
-            this.labelControl31.Name = "labelControl31";
             this.labelControl31.Text = "From";
             // 
             // txtFromMail
             // 
             this.txtFromMail.Location = new System.Drawing.Point(60, 35);
-            this.txtFromMail.Name = "txtFromMail";
             this.txtFromMail.Size = new System.Drawing.Size(350, 20);
             // 
             // labelControl22
             // 
             this.labelControl22.Location = new System.Drawing.Point(425, 8);
-            this.labelControl22.Name = "labelControl22";
             this.labelControl22.Text = "Threads";
             // 
             // textThreads
@@ -798,40 +745,34 @@ namespace BulkMailer
             0,
             0,
             0});
-            this.textThreads.Name = "textThreads";
             this.textThreads.Size = new System.Drawing.Size(50, 20);
             // 
             // btnSendMail
             // 
             this.btnSendMail.Location = new System.Drawing.Point(425, 33);
-            this.btnSendMail.Name = "btnSendMail";
             this.btnSendMail.Text = "Send";
-            this.btnSendMail.Click += new System.EventHandler(this.btnSendMail_Click);
+            this.btnSendMail.Click += new EventHandler(this.btnSendMail_Click);
             // 
             // btnPrintMailReport
             // 
             this.btnPrintMailReport.Location = new System.Drawing.Point(510, 33);
-            this.btnPrintMailReport.Name = "btnPrintMailReport";
             this.btnPrintMailReport.Text = "Print";
-            this.btnPrintMailReport.Click += new System.EventHandler(this.btnPrintMailReport_Click);
+            this.btnPrintMailReport.Click += new EventHandler(this.btnPrintMailReport_Click);
             // 
             // wizMailFinish
             // 
-            this.wizMailFinish.Name = "wizMailFinish";
             this.wizMailFinish.Text = "The bulk mail is done.";
             // 
             // tpSMS
             // 
             this.tpSMS.Controls.Add(this.wizSMS);
             this.tpSMS.Controls.Add(this.panelControl6);
-            this.tpSMS.Name = "tpSMS";
             this.tpSMS.Text = "Bulk SMS";
             // 
             // wizSMS
             // 
-            this.wizSMS.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.wizSMS.Name = "wizSMS";
-            this.wizSMS.Pages.AddRange(new DevExpress.XtraWizard.BaseWizardPage[] {
+            this.wizSMS.Dock = DockStyle.Fill;
+            this.wizSMS.Pages.AddRange(new BaseWizardPage[] {
             this.wizPageWelcomeSMS,
             this.wizSMSRecipientFrom,
             this.wizSMSRecipientsFerox,
@@ -839,23 +780,20 @@ namespace BulkMailer
             this.wizSavedListsSMS,
             this.wizSMSProgress,
             this.wizSMSFinish});
-            this.wizSMS.SelectedPageChanging += new DevExpress.XtraWizard.WizardPageChangingEventHandler(this.wizSMS_SelectedPageChanging);
+            this.wizSMS.SelectedPageChanging += new WizardPageChangingEventHandler(this.wizSMS_SelectedPageChanging);
             // 
             // wizPageWelcomeSMS
             // 
-            this.wizPageWelcomeSMS.Name = "wizPageWelcomeSMS";
             this.wizPageWelcomeSMS.Text = "Welcome to the Bulk SMS wizard: press Next to choose the recipients.";
             // 
             // wizSMSRecipientFrom
             // 
             this.wizSMSRecipientFrom.Controls.Add(this.radSMSRecipientsChooser);
-            this.wizSMSRecipientFrom.Name = "wizSMSRecipientFrom";
             this.wizSMSRecipientFrom.Text = "Where do the recipients come from?";
             // 
             // radSMSRecipientsChooser
             // 
-            this.radSMSRecipientsChooser.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.radSMSRecipientsChooser.Name = "radSMSRecipientsChooser";
+            this.radSMSRecipientsChooser.Dock = DockStyle.Fill;
             this.radSMSRecipientsChooser.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "Accounting data"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Spreadsheet"),
@@ -869,7 +807,6 @@ namespace BulkMailer
             this.wizSMSRecipientsFerox.Controls.Add(this.hyperLinkEdit2);
             this.wizSMSRecipientsFerox.Controls.Add(this.pnlSMSLeft);
             this.wizSMSRecipientsFerox.Controls.Add(this.panelControl4);
-            this.wizSMSRecipientsFerox.Name = "wizSMSRecipientsFerox";
             this.wizSMSRecipientsFerox.Text = "Choose the customers";
             // 
             // bsSMSCustomers
@@ -879,13 +816,12 @@ namespace BulkMailer
             // gridControl1
             // 
             this.gridControl1.DataSource = this.bsSMSCustomers;
-            this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridControl1.Dock = DockStyle.Fill;
             this.gridControl1.MainView = this.gridCustomersSMS;
-            this.gridControl1.Name = "gridControl1";
             // 
             // gridCustomersSMS
             // 
-            this.gridCustomersSMS.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gridCustomersSMS.Columns.AddRange(new GridColumn[] {
             this.gridColumn1,
             this.gridColumn2,
             this.gridColumn3,
@@ -894,7 +830,7 @@ namespace BulkMailer
             this.gridColumn6});
             this.gridCustomersSMS.GridControl = this.gridControl1;
             this.gridCustomersSMS.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.gridCustomersSMS_CustomUnboundColumnData);
-            this.gridCustomersSMS.ColumnFilterChanged += new System.EventHandler(this.gridCustomersSMS_ColumnFilterChanged);
+            this.gridCustomersSMS.ColumnFilterChanged += new EventHandler(this.gridCustomersSMS_ColumnFilterChanged);
             // 
             // gridColumn1
             // 
@@ -942,22 +878,19 @@ namespace BulkMailer
             // 
             // memFinalExpressionSMS
             // 
-            this.memFinalExpressionSMS.Dock = System.Windows.Forms.DockStyle.Top;
-            this.memFinalExpressionSMS.Name = "memFinalExpressionSMS";
+            this.memFinalExpressionSMS.Dock = DockStyle.Top;
             this.memFinalExpressionSMS.ReadOnly = true;
             this.memFinalExpressionSMS.Size = new System.Drawing.Size(600, 36);
             // 
             // pnlFiltersSMS
             // 
             this.pnlFiltersSMS.AutoScroll = true;
-            this.pnlFiltersSMS.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnlFiltersSMS.Name = "pnlFiltersSMS";
+            this.pnlFiltersSMS.Dock = DockStyle.Top;
             this.pnlFiltersSMS.Size = new System.Drawing.Size(600, 90);
             // 
             // hyperLinkEdit2
             // 
-            this.hyperLinkEdit2.Dock = System.Windows.Forms.DockStyle.Top;
-            this.hyperLinkEdit2.Name = "hyperLinkEdit2";
+            this.hyperLinkEdit2.Dock = DockStyle.Top;
             this.hyperLinkEdit2.Text = "Add a filter row";
             this.hyperLinkEdit2.OpenLink += new DevExpress.XtraEditors.Controls.OpenLinkEventHandler(this.hyperLinkEdit2_OpenLink);
             // 
@@ -969,68 +902,58 @@ namespace BulkMailer
             this.pnlSMSLeft.Controls.Add(this.labelControl30);
             this.pnlSMSLeft.Controls.Add(this.txtSMSDescFilter);
             this.pnlSMSLeft.Controls.Add(this.btnFilterSMS);
-            this.pnlSMSLeft.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnlSMSLeft.Name = "pnlSMSLeft";
+            this.pnlSMSLeft.Dock = DockStyle.Top;
             this.pnlSMSLeft.Size = new System.Drawing.Size(600, 150);
             // 
             // pnlSMSDGTB
             // 
-            this.pnlSMSDGTB.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnlSMSDGTB.Name = "pnlSMSDGTB";
+            this.pnlSMSDGTB.Dock = DockStyle.Top;
             this.pnlSMSDGTB.Size = new System.Drawing.Size(600, 60);
             // 
             // chkByDateSMS
             // 
             this.chkByDateSMS.Location = new System.Drawing.Point(5, 65);
-            this.chkByDateSMS.Name = "chkByDateSMS";
             this.chkByDateSMS.Text = "By date";
             // 
             // chkIgnoreInvoicesSMS
             // 
             this.chkIgnoreInvoicesSMS.Location = new System.Drawing.Point(110, 65);
-            this.chkIgnoreInvoicesSMS.Name = "chkIgnoreInvoicesSMS";
             this.chkIgnoreInvoicesSMS.Text = "Ignore invoices";
             // 
             // labelControl30
             // 
             this.labelControl30.Location = new System.Drawing.Point(5, 95);
-            this.labelControl30.Name = "labelControl30";
             this.labelControl30.Text = "Description";
             // 
             // txtSMSDescFilter
             // 
             this.txtSMSDescFilter.Location = new System.Drawing.Point(80, 92);
-            this.txtSMSDescFilter.Name = "txtSMSDescFilter";
             this.txtSMSDescFilter.Size = new System.Drawing.Size(130, 20);
             // 
             // btnFilterSMS
             // 
             this.btnFilterSMS.Location = new System.Drawing.Point(5, 120);
-            this.btnFilterSMS.Name = "btnFilterSMS";
             this.btnFilterSMS.Text = "Filter";
-            this.btnFilterSMS.Click += new System.EventHandler(this.btnFilterSMS_Click);
+            this.btnFilterSMS.Click += new EventHandler(this.btnFilterSMS_Click);
             // 
             // panelControl4
             // 
             this.panelControl4.Controls.Add(this.btnFeroxSaveToListSMS);
             this.panelControl4.Controls.Add(this.chkSelectionSMS);
-            this.panelControl4.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelControl4.Name = "panelControl4";
+            this.panelControl4.Dock = DockStyle.Bottom;
             this.panelControl4.Size = new System.Drawing.Size(600, 30);
             // 
             // btnFeroxSaveToListSMS
             // 
-            this.btnFeroxSaveToListSMS.Dock = System.Windows.Forms.DockStyle.Right;
-            this.btnFeroxSaveToListSMS.Name = "btnFeroxSaveToListSMS";
+            this.btnFeroxSaveToListSMS.Dock = DockStyle.Right;
             this.btnFeroxSaveToListSMS.Text = "Save to list";
-            this.btnFeroxSaveToListSMS.Click += new System.EventHandler(this.btnMelvinixSaveToListSMS_Click);
+            this.btnFeroxSaveToListSMS.Click += new EventHandler(this.btnMelvinixSaveToListSMS_Click);
             // 
             // chkSelectionSMS
             // 
-            this.chkSelectionSMS.Dock = System.Windows.Forms.DockStyle.Left;
-            this.chkSelectionSMS.Name = "chkSelectionSMS";
+            this.chkSelectionSMS.Dock = DockStyle.Left;
             this.chkSelectionSMS.Text = "Select all";
-            this.chkSelectionSMS.CheckedChanged += new System.EventHandler(this.chkSelectionSMS_CheckedChanged);
+            this.chkSelectionSMS.CheckedChanged += new EventHandler(this.chkSelectionSMS_CheckedChanged);
             // 
             // wizSMSExcelRecipients
             // 
@@ -1038,19 +961,17 @@ namespace BulkMailer
             this.wizSMSExcelRecipients.Controls.Add(this.panelControl10);
             this.wizSMSExcelRecipients.Controls.Add(this.groupControl7);
             this.wizSMSExcelRecipients.Controls.Add(this.spreadsheetControl2);
-            this.wizSMSExcelRecipients.Name = "wizSMSExcelRecipients";
             this.wizSMSExcelRecipients.Text = "Choose the recipients from a spreadsheet";
             // 
             // lstExcelToSMS
             // 
             this.lstExcelToSMS.CheckBoxes = true;
-            this.lstExcelToSMS.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lstExcelToSMS.Columns.AddRange(new ColumnHeader[] {
             this.columnHeader5,
             this.columnHeader6});
-            this.lstExcelToSMS.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lstExcelToSMS.Name = "lstExcelToSMS";
-            this.lstExcelToSMS.View = System.Windows.Forms.View.Details;
-            this.lstExcelToSMS.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.lstExcelToSMS_ItemChecked);
+            this.lstExcelToSMS.Dock = DockStyle.Fill;
+            this.lstExcelToSMS.View = View.Details;
+            this.lstExcelToSMS.ItemChecked += new ItemCheckedEventHandler(this.lstExcelToSMS_ItemChecked);
             // 
             // columnHeader5
             // 
@@ -1067,30 +988,26 @@ namespace BulkMailer
             this.panelControl10.Controls.Add(this.btnExcelSaveToListSMS);
             this.panelControl10.Controls.Add(this.btnClearExcelSMS);
             this.panelControl10.Controls.Add(this.btnSelectAllExcelSMS);
-            this.panelControl10.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelControl10.Name = "panelControl10";
+            this.panelControl10.Dock = DockStyle.Bottom;
             this.panelControl10.Size = new System.Drawing.Size(600, 30);
             // 
             // btnExcelSaveToListSMS
             // 
-            this.btnExcelSaveToListSMS.Dock = System.Windows.Forms.DockStyle.Right;
-            this.btnExcelSaveToListSMS.Name = "btnExcelSaveToListSMS";
+            this.btnExcelSaveToListSMS.Dock = DockStyle.Right;
             this.btnExcelSaveToListSMS.Text = "Save to list";
-            this.btnExcelSaveToListSMS.Click += new System.EventHandler(this.btnExcelSaveToListSMS_Click);
+            this.btnExcelSaveToListSMS.Click += new EventHandler(this.btnExcelSaveToListSMS_Click);
             // 
             // btnClearExcelSMS
             // 
-            this.btnClearExcelSMS.Dock = System.Windows.Forms.DockStyle.Left;
-            this.btnClearExcelSMS.Name = "btnClearExcelSMS";
+            this.btnClearExcelSMS.Dock = DockStyle.Left;
             this.btnClearExcelSMS.Text = "Clear all";
-            this.btnClearExcelSMS.Click += new System.EventHandler(this.btnClearExcelSMS_Click);
+            this.btnClearExcelSMS.Click += new EventHandler(this.btnClearExcelSMS_Click);
             // 
             // btnSelectAllExcelSMS
             // 
-            this.btnSelectAllExcelSMS.Dock = System.Windows.Forms.DockStyle.Left;
-            this.btnSelectAllExcelSMS.Name = "btnSelectAllExcelSMS";
+            this.btnSelectAllExcelSMS.Dock = DockStyle.Left;
             this.btnSelectAllExcelSMS.Text = "Select all";
-            this.btnSelectAllExcelSMS.Click += new System.EventHandler(this.btnSelectAllExcelSMS_Click);
+            this.btnSelectAllExcelSMS.Click += new EventHandler(this.btnSelectAllExcelSMS_Click);
             // 
             // groupControl7
             // 
@@ -1100,51 +1017,43 @@ namespace BulkMailer
             this.groupControl7.Controls.Add(this.labelControl17);
             this.groupControl7.Controls.Add(this.lstSheetsSMS);
             this.groupControl7.Controls.Add(this.btnOpenExcelFileSMS);
-            this.groupControl7.Dock = System.Windows.Forms.DockStyle.Left;
-            this.groupControl7.Name = "groupControl7";
+            this.groupControl7.Dock = DockStyle.Left;
             this.groupControl7.Size = new System.Drawing.Size(220, 300);
             this.groupControl7.Text = "Workbook";
             // 
             // cmbSelectExcelCellField
             // 
-            this.cmbSelectExcelCellField.Dock = System.Windows.Forms.DockStyle.Top;
-            this.cmbSelectExcelCellField.Name = "cmbSelectExcelCellField";
-            this.cmbSelectExcelCellField.SelectedIndexChanged += new System.EventHandler(this.cmbSelectExcelCellField_SelectedIndexChanged);
+            this.cmbSelectExcelCellField.Dock = DockStyle.Top;
+            this.cmbSelectExcelCellField.SelectedIndexChanged += new EventHandler(this.cmbSelectExcelCellField_SelectedIndexChanged);
             // 
             // labelControl16
             // 
-            this.labelControl16.Dock = System.Windows.Forms.DockStyle.Top;
-            this.labelControl16.Name = "labelControl16";
+            this.labelControl16.Dock = DockStyle.Top;
             this.labelControl16.Text = "Cell number column";
             // 
             // cmbSelectExcelNameFieldSMS
             // 
-            this.cmbSelectExcelNameFieldSMS.Dock = System.Windows.Forms.DockStyle.Top;
-            this.cmbSelectExcelNameFieldSMS.Name = "cmbSelectExcelNameFieldSMS";
+            this.cmbSelectExcelNameFieldSMS.Dock = DockStyle.Top;
             // 
             // labelControl17
             // 
-            this.labelControl17.Dock = System.Windows.Forms.DockStyle.Top;
-            this.labelControl17.Name = "labelControl17";
+            this.labelControl17.Dock = DockStyle.Top;
             this.labelControl17.Text = "Name column";
             // 
             // lstSheetsSMS
             // 
-            this.lstSheetsSMS.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lstSheetsSMS.Name = "lstSheetsSMS";
+            this.lstSheetsSMS.Dock = DockStyle.Top;
             this.lstSheetsSMS.Size = new System.Drawing.Size(200, 100);
-            this.lstSheetsSMS.SelectedIndexChanged += new System.EventHandler(this.lstSheetsSMS_SelectedIndexChanged);
+            this.lstSheetsSMS.SelectedIndexChanged += new EventHandler(this.lstSheetsSMS_SelectedIndexChanged);
             // 
             // btnOpenExcelFileSMS
             // 
-            this.btnOpenExcelFileSMS.Dock = System.Windows.Forms.DockStyle.Top;
-            this.btnOpenExcelFileSMS.Name = "btnOpenExcelFileSMS";
+            this.btnOpenExcelFileSMS.Dock = DockStyle.Top;
             this.btnOpenExcelFileSMS.Text = "Open";
-            this.btnOpenExcelFileSMS.Click += new System.EventHandler(this.btnOpenExcelFileSMS_Click);
+            this.btnOpenExcelFileSMS.Click += new EventHandler(this.btnOpenExcelFileSMS_Click);
             // 
             // spreadsheetControl2
             // 
-            this.spreadsheetControl2.Name = "spreadsheetControl2";
             this.spreadsheetControl2.Visible = false;
             // 
             // wizSavedListsSMS
@@ -1152,19 +1061,17 @@ namespace BulkMailer
             this.wizSavedListsSMS.Controls.Add(this.lstSavedListToSMS);
             this.wizSavedListsSMS.Controls.Add(this.panelControl11);
             this.wizSavedListsSMS.Controls.Add(this.groupControl9);
-            this.wizSavedListsSMS.Name = "wizSavedListsSMS";
             this.wizSavedListsSMS.Text = "Choose a saved list";
             // 
             // lstSavedListToSMS
             // 
             this.lstSavedListToSMS.CheckBoxes = true;
-            this.lstSavedListToSMS.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lstSavedListToSMS.Columns.AddRange(new ColumnHeader[] {
             this.columnHeader7,
             this.columnHeader8});
-            this.lstSavedListToSMS.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lstSavedListToSMS.Name = "lstSavedListToSMS";
-            this.lstSavedListToSMS.View = System.Windows.Forms.View.Details;
-            this.lstSavedListToSMS.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.lstSavedListToSMS_ItemChecked);
+            this.lstSavedListToSMS.Dock = DockStyle.Fill;
+            this.lstSavedListToSMS.View = View.Details;
+            this.lstSavedListToSMS.ItemChecked += new ItemCheckedEventHandler(this.lstSavedListToSMS_ItemChecked);
             // 
             // columnHeader7
             // 
@@ -1181,62 +1088,54 @@ namespace BulkMailer
             this.panelControl11.Controls.Add(this.btnPrintSMSList);
             this.panelControl11.Controls.Add(this.btnClearAllListsSMS);
             this.panelControl11.Controls.Add(this.btnSelectAllListsSMS);
-            this.panelControl11.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelControl11.Name = "panelControl11";
+            this.panelControl11.Dock = DockStyle.Bottom;
             this.panelControl11.Size = new System.Drawing.Size(600, 30);
             // 
             // btnPrintSMSList
             // 
-            this.btnPrintSMSList.Dock = System.Windows.Forms.DockStyle.Right;
-            this.btnPrintSMSList.Name = "btnPrintSMSList";
+            this.btnPrintSMSList.Dock = DockStyle.Right;
             this.btnPrintSMSList.Text = "Print";
-            this.btnPrintSMSList.Click += new System.EventHandler(this.btnPrintSMSList_Click);
+            this.btnPrintSMSList.Click += new EventHandler(this.btnPrintSMSList_Click);
             // 
             // btnClearAllListsSMS
             // 
-            this.btnClearAllListsSMS.Dock = System.Windows.Forms.DockStyle.Left;
-            this.btnClearAllListsSMS.Name = "btnClearAllListsSMS";
+            this.btnClearAllListsSMS.Dock = DockStyle.Left;
             this.btnClearAllListsSMS.Text = "Clear all";
-            this.btnClearAllListsSMS.Click += new System.EventHandler(this.btnClearAllListsSMS_Click);
+            this.btnClearAllListsSMS.Click += new EventHandler(this.btnClearAllListsSMS_Click);
             // 
             // btnSelectAllListsSMS
             // 
-            this.btnSelectAllListsSMS.Dock = System.Windows.Forms.DockStyle.Left;
-            this.btnSelectAllListsSMS.Name = "btnSelectAllListsSMS";
+            this.btnSelectAllListsSMS.Dock = DockStyle.Left;
             this.btnSelectAllListsSMS.Text = "Select all";
-            this.btnSelectAllListsSMS.Click += new System.EventHandler(this.btnSelectAllListsSMS_Click);
+            this.btnSelectAllListsSMS.Click += new EventHandler(this.btnSelectAllListsSMS_Click);
             // 
             // groupControl9
             // 
             this.groupControl9.Controls.Add(this.lstListsSMS);
-            this.groupControl9.Dock = System.Windows.Forms.DockStyle.Left;
-            this.groupControl9.Name = "groupControl9";
+            this.groupControl9.Dock = DockStyle.Left;
             this.groupControl9.Size = new System.Drawing.Size(200, 300);
             this.groupControl9.Text = "Saved lists";
             // 
             // lstListsSMS
             // 
-            this.lstListsSMS.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lstListsSMS.Name = "lstListsSMS";
-            this.lstListsSMS.SelectedIndexChanged += new System.EventHandler(this.lstListsSMS_SelectedIndexChanged);
+            this.lstListsSMS.Dock = DockStyle.Fill;
+            this.lstListsSMS.SelectedIndexChanged += new EventHandler(this.lstListsSMS_SelectedIndexChanged);
             // 
             // wizSMSProgress
             // 
             this.wizSMSProgress.Controls.Add(this.lstToSMS);
             this.wizSMSProgress.Controls.Add(this.groupControl11);
             this.wizSMSProgress.Controls.Add(this.groupControl10);
-            this.wizSMSProgress.Name = "wizSMSProgress";
             this.wizSMSProgress.Text = "Send the SMS";
             // 
             // lstToSMS
             // 
-            this.lstToSMS.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lstToSMS.Columns.AddRange(new ColumnHeader[] {
             this.columnHeader9,
             this.columnHeader10,
             this.columnHeader11});
-            this.lstToSMS.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lstToSMS.Name = "lstToSMS";
-            this.lstToSMS.View = System.Windows.Forms.View.Details;
+            this.lstToSMS.Dock = DockStyle.Fill;
+            this.lstToSMS.View = View.Details;
             // 
             // columnHeader9
             // 
@@ -1257,36 +1156,31 @@ namespace BulkMailer
             // 
             this.groupControl11.Controls.Add(this.statusSMS);
             this.groupControl11.Controls.Add(this.pgbRecords);
-            this.groupControl11.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.groupControl11.Name = "groupControl11";
+            this.groupControl11.Dock = DockStyle.Bottom;
             this.groupControl11.Size = new System.Drawing.Size(600, 60);
             this.groupControl11.Text = "Progress";
             // 
             // statusSMS
             // 
-            this.statusSMS.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.statusSMS.Name = "statusSMS";
+            this.statusSMS.Dock = DockStyle.Bottom;
             // 
             // pgbRecords
             // 
-            this.pgbRecords.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pgbRecords.Name = "pgbRecords";
+            this.pgbRecords.Dock = DockStyle.Top;
             // 
             // groupControl10
             // 
             this.groupControl10.Controls.Add(this.meSMSText);
             this.groupControl10.Controls.Add(this.panelControl5);
-            this.groupControl10.Dock = System.Windows.Forms.DockStyle.Top;
-            this.groupControl10.Name = "groupControl10";
+            this.groupControl10.Dock = DockStyle.Top;
             this.groupControl10.Size = new System.Drawing.Size(600, 150);
             this.groupControl10.Text = "Message";
             // 
             // meSMSText
             // 
-            this.meSMSText.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.meSMSText.Name = "meSMSText";
-            this.meSMSText.EditValueChanged += new System.EventHandler(this.meSMSText_EditValueChanged);
-            this.meSMSText.TextChanged += new System.EventHandler(this.meSMSText_TextChanged);
+            this.meSMSText.Dock = DockStyle.Fill;
+            this.meSMSText.EditValueChanged += new EventHandler(this.meSMSText_EditValueChanged);
+            this.meSMSText.TextChanged += new EventHandler(this.meSMSText_TextChanged);
             // 
             // panelControl5
             // 
@@ -1303,76 +1197,64 @@ namespace BulkMailer
             this.panelControl5.Controls.Add(this.gaugeControl1);
             this.panelControl5.Controls.Add(this.btnSendSMS);
             this.panelControl5.Controls.Add(this.btnPrintSMSReport);
-            this.panelControl5.Dock = System.Windows.Forms.DockStyle.Right;
-            this.panelControl5.Name = "panelControl5";
+            this.panelControl5.Dock = DockStyle.Right;
             this.panelControl5.Size = new System.Drawing.Size(260, 130);
             // 
             // labelControl20
             // 
             this.labelControl20.Location = new System.Drawing.Point(5, 8);
-            this.labelControl20.Name = "labelControl20";
             this.labelControl20.Text = "Length";
             // 
             // txtMessageLength
             // 
             this.txtMessageLength.Location = new System.Drawing.Point(110, 5);
-            this.txtMessageLength.Name = "txtMessageLength";
             this.txtMessageLength.ReadOnly = true;
             this.txtMessageLength.Size = new System.Drawing.Size(50, 20);
             // 
             // labelControl21
             // 
             this.labelControl21.Location = new System.Drawing.Point(5, 32);
-            this.labelControl21.Name = "labelControl21";
             this.labelControl21.Text = "Credits each";
             // 
             // txtCredits
             // 
             this.txtCredits.Location = new System.Drawing.Point(110, 29);
-            this.txtCredits.Name = "txtCredits";
             this.txtCredits.ReadOnly = true;
             this.txtCredits.Size = new System.Drawing.Size(50, 20);
             // 
             // labelControl19
             // 
             this.labelControl19.Location = new System.Drawing.Point(5, 56);
-            this.labelControl19.Name = "labelControl19";
             this.labelControl19.Text = "Contacts";
             // 
             // lblNoOfContacts
             // 
             this.lblNoOfContacts.Location = new System.Drawing.Point(110, 56);
-            this.lblNoOfContacts.Name = "lblNoOfContacts";
             this.lblNoOfContacts.Text = "0";
             // 
             // labelControl25
             // 
             this.labelControl25.Location = new System.Drawing.Point(5, 76);
-            this.labelControl25.Name = "labelControl25";
             this.labelControl25.Text = "Required credits";
             // 
             // lblRequiredCredits
             // 
             this.lblRequiredCredits.Location = new System.Drawing.Point(110, 76);
-            this.lblRequiredCredits.Name = "lblRequiredCredits";
             this.lblRequiredCredits.Text = "0";
             // 
             // labelControl23
             // 
             this.labelControl23.Location = new System.Drawing.Point(5, 96);
-            this.labelControl23.Name = "labelControl23";
             this.labelControl23.Text = "Balance";
             // 
             // lblCreditBalance2
             // 
             this.lblCreditBalance2.Location = new System.Drawing.Point(110, 96);
-            this.lblCreditBalance2.Name = "lblCreditBalance2";
             // 
             // gaugeControl1
             // 
             this.gaugeControl1.Gauges.Add(this.stateIndicatorGauge2);
             this.gaugeControl1.Location = new System.Drawing.Point(170, 5);
-            this.gaugeControl1.Name = "gaugeControl1";
             this.gaugeControl1.Size = new System.Drawing.Size(24, 24);
             // 
             // stateIndicatorGauge2
@@ -1383,20 +1265,17 @@ namespace BulkMailer
             // 
             this.btnSendSMS.Enabled = false;
             this.btnSendSMS.Location = new System.Drawing.Point(170, 40);
-            this.btnSendSMS.Name = "btnSendSMS";
             this.btnSendSMS.Text = "Send";
-            this.btnSendSMS.Click += new System.EventHandler(this.btnSendSMS_Click);
+            this.btnSendSMS.Click += new EventHandler(this.btnSendSMS_Click);
             // 
             // btnPrintSMSReport
             // 
             this.btnPrintSMSReport.Location = new System.Drawing.Point(170, 70);
-            this.btnPrintSMSReport.Name = "btnPrintSMSReport";
             this.btnPrintSMSReport.Text = "Print";
-            this.btnPrintSMSReport.Click += new System.EventHandler(this.btnPrintSMSReport_Click);
+            this.btnPrintSMSReport.Click += new EventHandler(this.btnPrintSMSReport_Click);
             // 
             // wizSMSFinish
             // 
-            this.wizSMSFinish.Name = "wizSMSFinish";
             this.wizSMSFinish.Text = "The bulk SMS is done.";
             // 
             // panelControl6
@@ -1405,15 +1284,13 @@ namespace BulkMailer
             this.panelControl6.Controls.Add(this.labelControl14);
             this.panelControl6.Controls.Add(this.labelControl15);
             this.panelControl6.Controls.Add(this.lblCreditBalance);
-            this.panelControl6.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panelControl6.Name = "panelControl6";
+            this.panelControl6.Dock = DockStyle.Top;
             this.panelControl6.Size = new System.Drawing.Size(600, 30);
             // 
             // sIndicator
             // 
             this.sIndicator.Gauges.Add(this.stateIndicatorGauge1);
             this.sIndicator.Location = new System.Drawing.Point(5, 3);
-            this.sIndicator.Name = "sIndicator";
             this.sIndicator.Size = new System.Drawing.Size(24, 24);
             // 
             // stateIndicatorGauge1
@@ -1423,19 +1300,16 @@ namespace BulkMailer
             // labelControl14
             // 
             this.labelControl14.Location = new System.Drawing.Point(35, 8);
-            this.labelControl14.Name = "labelControl14";
             this.labelControl14.Text = "SMS gateway";
             // 
             // labelControl15
             // 
             this.labelControl15.Location = new System.Drawing.Point(160, 8);
-            this.labelControl15.Name = "labelControl15";
             this.labelControl15.Text = "Credit balance:";
             // 
             // lblCreditBalance
             // 
             this.lblCreditBalance.Location = new System.Drawing.Point(260, 8);
-            this.lblCreditBalance.Name = "lblCreditBalance";
             // 
             // BGWConnect
             // 
@@ -1467,7 +1341,7 @@ namespace BulkMailer
             this.Controls.Add(this.ribbon);
             this.Name = "frmMainBM";
             this.Text = "Bulk Mailer";
-            this.Load += new System.EventHandler(this.frmMainBM_Load);
+            this.Load += new EventHandler(this.frmMainBM_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

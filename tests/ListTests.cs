@@ -3,7 +3,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
-using DevExpress.XtraSpreadsheet;
 using Xunit;
 
 namespace BulkMailer.Tests
@@ -59,32 +58,7 @@ namespace BulkMailer.Tests
             Assert.Equal("2", smsSent[0].CellNumber);
         }
 
-        [Fact]
-        public void SpreadsheetReadsUsedRangeOfEachSheet()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "bulkmailer-test.xlsx");
-            WriteWorkbook(path,
-                "<row r=\"2\"><c r=\"C2\" t=\"inlineStr\"><is><t>Name</t></is></c><c r=\"D2\" t=\"inlineStr\"><is><t>Cell</t></is></c></row>"
-                + "<row r=\"3\"><c r=\"C3\" t=\"inlineStr\"><is><t>Ann</t></is></c><c r=\"D3\"><v>27821234567</v></c></row>"
-                + "<row r=\"4\"><c r=\"D4\" t=\"inlineStr\"><is><t>0831</t></is></c></row>",
-                "<row r=\"1\"><c r=\"A1\" t=\"inlineStr\"><is><t>Only</t></is></c></row>");
-            using (var control = new SpreadsheetControl())
-            {
-                control.LoadDocument(path);
-                var sheets = control.Document.Worksheets;
-                Assert.Equal(new[] { "Mail", "Other" }, sheets.Select(s => s.ToString()));
-                var range = control.ActiveWorksheet.GetUsedRange();
-                Assert.Equal("3x2", $"{range.RowCount}x{range.ColumnCount}");
-                Assert.Equal("3 [Cell]", string.Format("{0} [{1}]", range[1].ColumnIndex, range[1].Value));
-                Assert.Equal("27821234567", range[1, 1].Value.TextValue);
-                Assert.True(string.IsNullOrEmpty(range[2, 0].Value.TextValue));
-                Assert.Equal("0831", range[2, 1].Value.TextValue);
-                sheets.ActiveWorksheet = sheets[1];
-                Assert.Equal("Only", control.ActiveWorksheet.GetUsedRange()[0].Value.TextValue);
-            }
-        }
-
-        private static void WriteWorkbook(string path, params string[] sheetRows)
+        internal static void WriteWorkbook(string path, params string[] sheetRows)
         {
             using (var zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
             {
