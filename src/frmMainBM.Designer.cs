@@ -302,6 +302,7 @@ namespace BulkMailer
             new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Spreadsheet"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "Saved lists"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(3, "Dashboard")});
+            this.radMailRecipientsChooser.SelectedIndex = 0;
             this.radMailRecipientsChooser.SelectedIndexChanged += new EventHandler(this.radMailRecipientsChooser_SelectedIndexChanged);
             // 
             // wizMailRecipientsFerox
@@ -411,42 +412,42 @@ namespace BulkMailer
             this.pnlMailInvFilter.Controls.Add(this.chkAllBranches);
             this.pnlMailInvFilter.Controls.Add(this.btnFilter);
             this.pnlMailInvFilter.Dock = DockStyle.Top;
-            this.pnlMailInvFilter.Size = new System.Drawing.Size(600, 150);
+            this.pnlMailInvFilter.Size = new System.Drawing.Size(600, 200);
             // 
             // pnlMailDGTB
             // 
             this.pnlMailDGTB.Dock = DockStyle.Top;
-            this.pnlMailDGTB.Size = new System.Drawing.Size(600, 60);
+            this.pnlMailDGTB.Size = new System.Drawing.Size(600, 110);
             // 
             // chkByDateMail
             // 
-            this.chkByDateMail.Location = new System.Drawing.Point(5, 65);
+            this.chkByDateMail.Location = new System.Drawing.Point(5, 115);
             this.chkByDateMail.Text = "By date";
             // 
             // chkIgnoreInvoices
             // 
-            this.chkIgnoreInvoices.Location = new System.Drawing.Point(110, 65);
+            this.chkIgnoreInvoices.Location = new System.Drawing.Point(110, 115);
             this.chkIgnoreInvoices.Text = "Ignore invoices";
             // 
             // labelControl26
             // 
-            this.labelControl26.Location = new System.Drawing.Point(5, 95);
+            this.labelControl26.Location = new System.Drawing.Point(5, 145);
             this.labelControl26.Text = "Description";
             // 
             // txtMailDescFilter
             // 
-            this.txtMailDescFilter.Location = new System.Drawing.Point(80, 92);
+            this.txtMailDescFilter.Location = new System.Drawing.Point(80, 142);
             this.txtMailDescFilter.Size = new System.Drawing.Size(130, 20);
             // 
             // lblBranch
             // 
-            this.lblBranch.Location = new System.Drawing.Point(230, 95);
+            this.lblBranch.Location = new System.Drawing.Point(230, 145);
             this.lblBranch.Text = "Branch";
             this.lblBranch.Visible = false;
             // 
             // leBranches
             // 
-            this.leBranches.Location = new System.Drawing.Point(280, 92);
+            this.leBranches.Location = new System.Drawing.Point(280, 142);
             this.leBranches.Properties.DataSource = this.bsBranchName;
             this.leBranches.Properties.DisplayMember = "Branch";
             this.leBranches.Size = new System.Drawing.Size(130, 20);
@@ -454,13 +455,13 @@ namespace BulkMailer
             // 
             // chkAllBranches
             // 
-            this.chkAllBranches.Location = new System.Drawing.Point(420, 92);
+            this.chkAllBranches.Location = new System.Drawing.Point(420, 142);
             this.chkAllBranches.Text = "All branches";
             this.chkAllBranches.Visible = false;
             // 
             // btnFilter
             // 
-            this.btnFilter.Location = new System.Drawing.Point(5, 120);
+            this.btnFilter.Location = new System.Drawing.Point(5, 170);
             this.btnFilter.Text = "Filter";
             this.btnFilter.Click += new EventHandler(this.btnFilter_Click);
             // 
@@ -798,6 +799,7 @@ namespace BulkMailer
             new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "Accounting data"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Spreadsheet"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "Saved lists")});
+            this.radSMSRecipientsChooser.SelectedIndex = 0;
             // 
             // wizSMSRecipientsFerox
             // 
@@ -903,36 +905,36 @@ namespace BulkMailer
             this.pnlSMSLeft.Controls.Add(this.txtSMSDescFilter);
             this.pnlSMSLeft.Controls.Add(this.btnFilterSMS);
             this.pnlSMSLeft.Dock = DockStyle.Top;
-            this.pnlSMSLeft.Size = new System.Drawing.Size(600, 150);
+            this.pnlSMSLeft.Size = new System.Drawing.Size(600, 200);
             // 
             // pnlSMSDGTB
             // 
             this.pnlSMSDGTB.Dock = DockStyle.Top;
-            this.pnlSMSDGTB.Size = new System.Drawing.Size(600, 60);
+            this.pnlSMSDGTB.Size = new System.Drawing.Size(600, 110);
             // 
             // chkByDateSMS
             // 
-            this.chkByDateSMS.Location = new System.Drawing.Point(5, 65);
+            this.chkByDateSMS.Location = new System.Drawing.Point(5, 115);
             this.chkByDateSMS.Text = "By date";
             // 
             // chkIgnoreInvoicesSMS
             // 
-            this.chkIgnoreInvoicesSMS.Location = new System.Drawing.Point(110, 65);
+            this.chkIgnoreInvoicesSMS.Location = new System.Drawing.Point(110, 115);
             this.chkIgnoreInvoicesSMS.Text = "Ignore invoices";
             // 
             // labelControl30
             // 
-            this.labelControl30.Location = new System.Drawing.Point(5, 95);
+            this.labelControl30.Location = new System.Drawing.Point(5, 145);
             this.labelControl30.Text = "Description";
             // 
             // txtSMSDescFilter
             // 
-            this.txtSMSDescFilter.Location = new System.Drawing.Point(80, 92);
+            this.txtSMSDescFilter.Location = new System.Drawing.Point(80, 142);
             this.txtSMSDescFilter.Size = new System.Drawing.Size(130, 20);
             // 
             // btnFilterSMS
             // 
-            this.btnFilterSMS.Location = new System.Drawing.Point(5, 120);
+            this.btnFilterSMS.Location = new System.Drawing.Point(5, 170);
             this.btnFilterSMS.Text = "Filter";
             this.btnFilterSMS.Click += new EventHandler(this.btnFilterSMS_Click);
             // 

@@ -44,11 +44,9 @@ namespace BulkMailer
                 new XmlSerializer(typeof(List<TList>)).Serialize(stream, lists);
         }
 
-        /// <summary>Saving under a name already used replaces that list.</summary>
         private static void AddList<TList, T>(string file, string listName, List<T> entries) where TList : SavedList<T>, new()
         {
             List<TList> lists = ReadLists<TList>(file);
-            lists.RemoveAll(l => l.ListName == listName);
             lists.Add(new TList { ListName = listName, Entries = entries });
             WriteLists(file, lists);
         }

@@ -118,6 +118,29 @@ namespace BulkMailer.Tests
             frm.Dispose();
         }
 
+        [Fact]
+        public void DashboardListsEveryBranchOrOne()
+        {
+            var frm = Open();
+            F<ToolStripItem>(frm, "btnDesignDocument").PerformClick();
+            F<ToolStripItem>(frm, "btnBulkMail").PerformClick();
+            Next(frm, "wizMail");
+            F<RadioGroup>(frm, "radMailRecipientsChooser").SelectedIndex = 3;
+            Next(frm, "wizMail");
+            var branches = F<LookUpEdit>(frm, "leBranches");
+            Assert.Equal(new[] { "Main", "North" }, branches.Items.Cast<Mailing.BranchName>().Select(b => b.Branch));
+            F<CheckEdit>(frm, "chkAllBranches").Checked = true;
+            F<SimpleButton>(frm, "btnFilter").PerformClick();
+            var grid = F<GridView>(frm, "gridCustomers");
+            Assert.Equal(2, grid.RowCount);
+            F<CheckEdit>(frm, "chkAllBranches").Checked = false;
+            branches.SelectedIndex = 1;
+            F<SimpleButton>(frm, "btnFilter").PerformClick();
+            Assert.Equal(1, grid.RowCount);
+            Assert.Equal("baker@example.com", grid.GetRowCellValue(0, "EmailAddress"));
+            frm.Dispose();
+        }
+
         [Theory]
         [InlineData("Clickatell", "NONE")]
         [InlineData("Clickatell", "demo-key")]

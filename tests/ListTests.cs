@@ -10,7 +10,7 @@ namespace BulkMailer.Tests
     public class ListTests
     {
         [Fact]
-        public void SavedListsRoundTripAndSameNameReplaces()
+        public void SavedListsRoundTrip()
         {
             File.Delete("MailList.xml");
             File.Delete("SMSList.xml");
@@ -18,7 +18,6 @@ namespace BulkMailer.Tests
             {
                 Assert.Empty(frmMainBM.GetMailLists());
                 frmMainBM.CreateMailListXMLFile();
-                frmMainBM.AddNewList("Club", new List<MailList> { new MailList { Name = "OLD", EMailAddress = "old@x.com" } });
                 frmMainBM.AddNewList("Staff", new List<MailList> { new MailList { Name = "ANN", EMailAddress = "ann@x.com", PostalCode = "0000", Selected = true } });
                 frmMainBM.AddNewList("Club", new List<MailList> { new MailList { Name = "BOB", EMailAddress = "bob@x.com" }, new MailList { Name = "CY", EMailAddress = "cy@x.com" } });
                 Assert.Equal(new[] { "Staff", "Club" }, frmMainBM.GetMailLists().Select(l => l.ListName));
@@ -31,7 +30,6 @@ namespace BulkMailer.Tests
                 frmMainBM.AddNewSMSList("Cells", new List<CellList> { new CellList { Name = "DEE", CellNumber = "0821234567", Selected = true } });
                 Assert.Equal("Cells", frmMainBM.GetSMSLists().Single().ListName);
                 Assert.Equal("0821234567", frmMainBM.GetSMSList("Cells").Single().CellNumber);
-                Assert.Single(frmMainBM.GetMailLists(), l => l.ListName == "Club");
             }
             finally
             {

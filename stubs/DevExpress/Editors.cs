@@ -74,6 +74,10 @@ namespace DevExpress.XtraEditors
 
     public class CheckEdit : CheckBox
     {
+        public CheckEdit()
+        {
+            AutoSize = true;
+        }
     }
 
     public class AppearanceObject
