@@ -197,6 +197,8 @@ namespace BulkMailer.Tests
             Next(frm, "wizMail");
             F<RadioGroup>(frm, "radMailRecipientsChooser").SelectedIndex = 1;
             Next(frm, "wizMail");
+            Answer("", () => F<SimpleButton>(frm, "btnOpenExcelFile").PerformClick());
+            Assert.Empty(F<ListView>(frm, "lstExcelTo").Items);
             F<DevExpress.XtraSpreadsheet.SpreadsheetControl>(frm, "spreadsheetControl1").LoadDocument(path);
             Call(frm, "PopulateSheetListBox");
             var email = F<ComboBoxEdit>(frm, "cmbSelectExcelEmailField");
@@ -262,7 +264,7 @@ namespace BulkMailer.Tests
             return F<GridView>(frm, grid);
         }
 
-        /// <summary>Answers the list-name dialog (OK with the name, or Cancel when it is empty) and closes the message that follows.</summary>
+        /// <summary>Answers the dialogs that act opens: the list name with OK, or Cancel when it is empty; a message is closed.</summary>
         private static void Answer(string listName, Action act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using BulkMailer;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -9,109 +8,112 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
-public class GridTests
+namespace BulkMailer.Tests
 {
-    private readonly List<CustomerCacheElement> cache = new List<CustomerCacheElement>();
-    private readonly GridControl control = new GridControl();
-    private readonly GridView grid = new GridView();
-    private int filterChanged;
-
-    // Wired like the form's recipient grid: name column, unbound "Selected" over the cache by list index.
-    public GridTests()
+    public class GridTests
     {
-        var bs = new BindingSource();
-        control.DataSource = bs;
-        control.MainView = grid;
-        grid.Columns.AddRange(new[]
+        private readonly List<CustomerCacheElement> cache = new List<CustomerCacheElement>();
+        private readonly GridControl control = new GridControl();
+        private readonly GridView grid = new GridView();
+        private int filterChanged;
+
+        // Wired like the form's recipient grid: name column, unbound "Selected" over the cache by list index.
+        public GridTests()
         {
-            new GridColumn { FieldName = "CustomerName", Visible = true, VisibleIndex = 0 },
-            new GridColumn { FieldName = "Selected", Visible = true, VisibleIndex = 1, UnboundType = UnboundColumnType.Boolean }
-        });
-        grid.CustomUnboundColumnData += (s, e) =>
+            var bs = new BindingSource();
+            control.DataSource = bs;
+            control.MainView = grid;
+            grid.Columns.AddRange(new[]
+            {
+                new GridColumn { FieldName = "CustomerName", Visible = true, VisibleIndex = 0 },
+                new GridColumn { FieldName = "Selected", Visible = true, VisibleIndex = 1, UnboundType = UnboundColumnType.Boolean }
+            });
+            grid.CustomUnboundColumnData += (s, e) =>
+            {
+                if (e.IsGetData) e.Value = cache[e.ListSourceRowIndex].Selected;
+                if (e.IsSetData) cache[e.ListSourceRowIndex].Selected = (bool)e.Value;
+            };
+            grid.ColumnFilterChanged += (s, e) => filterChanged++;
+            var list = new[] { "Smith", "Jones", "O'Brien", "Smithers" }.Select((n, i) =>
+                new Mailing.CustMailList { CustomerNumber = "C" + i, CustomerName = n, EmailAddress = n + "@x.com", Index = i + 1 }).ToList();
+            cache.AddRange(list.Select(c => new CustomerCacheElement { CustNumber = c.CustomerNumber, Index = c.Index }));
+            bs.DataSource = list;
+        }
+
+        [Fact]
+        public void FilterNarrowsRowsAndRaisesColumnFilterChanged()
         {
-            if (e.IsGetData) e.Value = cache[e.ListSourceRowIndex].Selected;
-            if (e.IsSetData) cache[e.ListSourceRowIndex].Selected = (bool)e.Value;
-        };
-        grid.ColumnFilterChanged += (s, e) => filterChanged++;
-        var list = new[] { "Smith", "Jones", "O'Brien", "Smithers" }.Select((n, i) =>
-            new Mailing.CustMailList { CustomerNumber = "C" + i, CustomerName = n, EmailAddress = n + "@x.com", Index = i + 1 }).ToList();
-        cache.AddRange(list.Select(c => new CustomerCacheElement { CustNumber = c.CustomerNumber, Index = c.Index }));
-        bs.DataSource = list;
+            grid.ActiveFilterString = "[CustomerName] LIKE 'Smith%'";
+            Assert.Equal(2, grid.RowCount);
+            Assert.Equal("C3", grid.GetRowCellValue(1, "CustomerNumber"));
+            Assert.Equal(4, grid.GetRowCellValue(1, "Index"));
+            Assert.Equal(1, filterChanged);
+
+            grid.ActiveFilterString = "";
+            Assert.Equal(4, grid.RowCount);
+            Assert.Equal(2, filterChanged);
+        }
+
+        [Fact]
+        public void TickingFilteredRowMarksItsListRow()
+        {
+            grid.ActiveFilterString = "[CustomerName] LIKE 'Smith%'";
+            var view = (DataGridView)control.Controls[0];
+            view.Rows[1].Cells[1].Value = true;
+
+            Assert.Equal(new[] { "C3" }, cache.Where(c => c.Selected).Select(c => c.CustNumber));
+            Assert.Equal(true, grid.GetRowCellValue(1, "Selected"));
+            Assert.Equal(false, grid.GetRowCellValue(0, "Selected"));
+        }
+
+        [Fact]
+        public void FilterRowsJoinInCreationOrderAndNarrowGrid()
+        {
+            var panel = new PanelControl();
+            var first = AddRow(panel, 1, 1, "smith", 0);
+            var second = AddRow(panel, 3, 0, "jones@x.com", 1);
+
+            Assert.Equal("[CustomerName] LIKE '%smith%'", first.Expression);
+            Assert.Equal(" OR [EmailAddress] = 'jones@x.com'", second.Expression);
+            grid.ActiveFilterString = first.Expression + second.Expression;
+            Assert.Equal(3, grid.RowCount);
+
+            Text(first).Text = "o'b";
+            Assert.Equal("[CustomerName] LIKE '%o''b%'", first.Expression);
+            grid.ActiveFilterString = first.Expression + second.Expression;
+            Assert.Equal(2, grid.RowCount);
+        }
+
+        [Fact]
+        public void RemovingFirstRowRaisesOnUpdatedAndNextRowLeads()
+        {
+            var panel = new PanelControl();
+            var first = AddRow(panel, 0, 1, "C", 0);
+            var second = AddRow(panel, 1, 2, "Smith", 0);
+            int updated = 0;
+            first.OnUpdated += () => updated++;
+
+            first.Controls[0].Controls.OfType<Button>().Single().PerformClick();
+
+            Assert.Equal(1, updated);
+            Assert.Same(second, panel.Controls.Cast<Control>().Single());
+            Assert.Equal("[CustomerName] LIKE 'Smith%'", second.Expression);
+        }
+
+        // Adds a row as hyperLinkEdit1_OpenLink does, then picks field, operator, value and And/Or.
+        private static cntFilterObject AddRow(PanelControl panel, int field, int op, string value, int join)
+        {
+            var cnt = new cntFilterObject(panel) { Dock = DockStyle.Top };
+            panel.Controls.Add(cnt);
+            cnt.BringToFront();
+            var combos = cnt.Controls[0].Controls.OfType<ComboBox>().ToList();
+            combos[0].SelectedIndex = join;
+            combos[1].SelectedIndex = field;
+            combos[2].SelectedIndex = op;
+            Text(cnt).Text = value;
+            return cnt;
+        }
+
+        private static TextBox Text(cntFilterObject cnt) => cnt.Controls[0].Controls.OfType<TextBox>().Single();
     }
-
-    [Fact]
-    public void FilterNarrowsRowsAndRaisesColumnFilterChanged()
-    {
-        grid.ActiveFilterString = "[CustomerName] LIKE 'Smith%'";
-        Assert.Equal(2, grid.RowCount);
-        Assert.Equal("C3", grid.GetRowCellValue(1, "CustomerNumber"));
-        Assert.Equal(4, grid.GetRowCellValue(1, "Index"));
-        Assert.Equal(1, filterChanged);
-
-        grid.ActiveFilterString = "";
-        Assert.Equal(4, grid.RowCount);
-        Assert.Equal(2, filterChanged);
-    }
-
-    [Fact]
-    public void TickingFilteredRowMarksItsListRow()
-    {
-        grid.ActiveFilterString = "[CustomerName] LIKE 'Smith%'";
-        var view = (DataGridView)control.Controls[0];
-        view.Rows[1].Cells[1].Value = true;
-
-        Assert.Equal(new[] { "C3" }, cache.Where(c => c.Selected).Select(c => c.CustNumber));
-        Assert.Equal(true, grid.GetRowCellValue(1, "Selected"));
-        Assert.Equal(false, grid.GetRowCellValue(0, "Selected"));
-    }
-
-    [Fact]
-    public void FilterRowsJoinInCreationOrderAndNarrowGrid()
-    {
-        var panel = new PanelControl();
-        var first = AddRow(panel, 1, 1, "smith", 0);
-        var second = AddRow(panel, 3, 0, "jones@x.com", 1);
-
-        Assert.Equal("[CustomerName] LIKE '%smith%'", first.Expression);
-        Assert.Equal(" OR [EmailAddress] = 'jones@x.com'", second.Expression);
-        grid.ActiveFilterString = first.Expression + second.Expression;
-        Assert.Equal(3, grid.RowCount);
-
-        Text(first).Text = "o'b";
-        Assert.Equal("[CustomerName] LIKE '%o''b%'", first.Expression);
-        grid.ActiveFilterString = first.Expression + second.Expression;
-        Assert.Equal(2, grid.RowCount);
-    }
-
-    [Fact]
-    public void RemovingFirstRowRaisesOnUpdatedAndNextRowLeads()
-    {
-        var panel = new PanelControl();
-        var first = AddRow(panel, 0, 1, "C", 0);
-        var second = AddRow(panel, 1, 2, "Smith", 0);
-        int updated = 0;
-        first.OnUpdated += () => updated++;
-
-        first.Controls[0].Controls.OfType<Button>().Single().PerformClick();
-
-        Assert.Equal(1, updated);
-        Assert.Same(second, panel.Controls.Cast<Control>().Single());
-        Assert.Equal("[CustomerName] LIKE 'Smith%'", second.Expression);
-    }
-
-    // Adds a row as hyperLinkEdit1_OpenLink does, then picks field, operator, value and And/Or.
-    private static cntFilterObject AddRow(PanelControl panel, int field, int op, string value, int join)
-    {
-        var cnt = new cntFilterObject(panel) { Dock = DockStyle.Top };
-        panel.Controls.Add(cnt);
-        cnt.BringToFront();
-        var combos = cnt.Controls[0].Controls.OfType<ComboBox>().ToList();
-        combos[0].SelectedIndex = join;
-        combos[1].SelectedIndex = field;
-        combos[2].SelectedIndex = op;
-        Text(cnt).Text = value;
-        return cnt;
-    }
-
-    private static TextBox Text(cntFilterObject cnt) => cnt.Controls[0].Controls.OfType<TextBox>().Single();
 }

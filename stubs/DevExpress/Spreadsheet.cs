@@ -120,13 +120,15 @@ namespace DevExpress.Spreadsheet
 
 namespace DevExpress.XtraSpreadsheet
 {
-    /// <summary>Shows the active sheet as a read-only grid.</summary>
+    /// <summary>Shows the active sheet as a read-only grid; a new control holds one empty sheet.</summary>
     public class SpreadsheetControl : DataGridView
     {
         public SpreadsheetControl()
         {
             ReadOnly = true;
             AllowUserToAddRows = false;
+            Document.Worksheets.Add(new Worksheet("Sheet1"));
+            Document.Worksheets.ActiveWorksheet = Document.Worksheets[0];
         }
 
         public Workbook Document { get; private set; } = new Workbook();
