@@ -65,15 +65,9 @@ namespace BulkMailer
             var options = new ParallelOptions { MaxDegreeOfParallelism = (int)textThreads.Value };
             m_ntotal = rows.Count;
             m_nsent = m_nsuccess = m_nfailure = 0;
-            m_bcancel = false;
             btnSendMail.Enabled = false;
-            Task.Run(() => Parallel.ForEach(rows, options, (row, state) =>
+            Task.Run(() => Parallel.ForEach(rows, options, row =>
             {
-                if (m_bcancel)
-                {
-                    state.Stop();
-                    return;
-                }
                 string result;
                 try
                 {

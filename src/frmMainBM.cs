@@ -103,7 +103,7 @@ namespace BulkMailer
         private int m_nsuccess = 0;
         private int m_nfailure = 0;
         /// <summary>
-        /// Set to request that the current mail run stop. Going back from the progress page sets
+        /// Set to request that the current mail run stop. Going back from the progress page clears
         /// it.
         /// </summary>
         private bool m_bcancel = false;
@@ -706,9 +706,9 @@ namespace BulkMailer
                             {
                                 e.Page = wizSavedLists;
                             }
-                            // Leaving the progress page backwards sets m_bcancel, so a mail run
-                            // still going stops; btnSendMail clears it when a run starts.
-                            m_bcancel = true;
+                            // Leaving the progress page backwards clears m_bcancel, so a cancel
+                            // raised there does not carry over to the next visit to that page.
+                            m_bcancel = false;
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();

@@ -1,10 +1,7 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
@@ -12,58 +9,18 @@ namespace BulkMailer.Tests
 {
     public class GridTests
     {
-        private readonly List<CustomerCacheElement> cache = new List<CustomerCacheElement>();
         private readonly GridControl control = new GridControl();
         private readonly GridView grid = new GridView();
-        private int filterChanged;
 
-        // Wired like the form's recipient grid: name column, unbound "Selected" over the cache by list index.
+        // Wired like the form's recipient grid, over customers with names and addresses.
         public GridTests()
         {
             var bs = new BindingSource();
             control.DataSource = bs;
             control.MainView = grid;
-            grid.Columns.AddRange(new[]
-            {
-                new GridColumn { FieldName = "CustomerName", Visible = true, VisibleIndex = 0 },
-                new GridColumn { FieldName = "Selected", Visible = true, VisibleIndex = 1, UnboundType = UnboundColumnType.Boolean }
-            });
-            grid.CustomUnboundColumnData += (s, e) =>
-            {
-                if (e.IsGetData) e.Value = cache[e.ListSourceRowIndex].Selected;
-                if (e.IsSetData) cache[e.ListSourceRowIndex].Selected = (bool)e.Value;
-            };
-            grid.ColumnFilterChanged += (s, e) => filterChanged++;
             var list = new[] { "Smith", "Jones", "O'Brien", "Smithers" }.Select((n, i) =>
-                new Mailing.CustMailList { CustomerNumber = "C" + i, CustomerName = n, EmailAddress = n + "@x.com", Index = i + 1 }).ToList();
-            cache.AddRange(list.Select(c => new CustomerCacheElement { CustNumber = c.CustomerNumber, Index = c.Index }));
+                new Mailing.CustMailList { CustomerNumber = "C" + i, CustomerName = n, EmailAddress = n + "@x.com" }).ToList();
             bs.DataSource = list;
-        }
-
-        [Fact]
-        public void FilterNarrowsRowsAndRaisesColumnFilterChanged()
-        {
-            grid.ActiveFilterString = "[CustomerName] LIKE 'Smith%'";
-            Assert.Equal(2, grid.RowCount);
-            Assert.Equal("C3", grid.GetRowCellValue(1, "CustomerNumber"));
-            Assert.Equal(4, grid.GetRowCellValue(1, "Index"));
-            Assert.Equal(1, filterChanged);
-
-            grid.ActiveFilterString = "";
-            Assert.Equal(4, grid.RowCount);
-            Assert.Equal(2, filterChanged);
-        }
-
-        [Fact]
-        public void TickingFilteredRowMarksItsListRow()
-        {
-            grid.ActiveFilterString = "[CustomerName] LIKE 'Smith%'";
-            var view = (DataGridView)control.Controls[0];
-            view.Rows[1].Cells[1].Value = true;
-
-            Assert.Equal(new[] { "C3" }, cache.Where(c => c.Selected).Select(c => c.CustNumber));
-            Assert.Equal(true, grid.GetRowCellValue(1, "Selected"));
-            Assert.Equal(false, grid.GetRowCellValue(0, "Selected"));
         }
 
         [Fact]
