@@ -67,9 +67,9 @@ namespace BulkMailer
                         TelCellNumber = InvG.Key.TelCellNumber,
                         EmailAddress = InvG.Key.EmailAddress,
                         EMNotify = (bool)InvG.Key.EMNotify,
-                        SMSNotify = (bool)InvG.Key.SMSNotify,
+                        SMSNotify = InvG.Key.SMSNotify ?? false,
                         IsActive = (bool)InvG.Key.IsActive,
-                        IsWholesale = (bool)InvG.Key.IsWholesale,
+                        IsWholesale = InvG.Key.IsWholesale ?? false,
                         Branch = ""
                     }).ToList();
                     // Index is 1-based and follows list order. No ordering is applied here, so the
@@ -280,8 +280,10 @@ namespace BulkMailer
                     var Custs = new List<CustMailList>();
                     var Ass = new FeroxDataLib.Association();
                     // The association is looked up by exact name, and its members become
-                    // recipients in the order the relation returns them.
+                    // recipients in the order the relation returns them. An unknown name gives
+                    // an empty list.
                     Ass = dc.Associations.Where(x => x.AssociationName == CompRef).FirstOrDefault();
+                    if (Ass == null) return Custs;
                     foreach (var Cust in Ass.AssociationMembers)
                     {
                         var InsCust = new CustMailList();

@@ -311,7 +311,7 @@ namespace BulkMailer
             
             for (int row = 0; row < gridCustomers.RowCount; row++)
             {
-                CustNumber  = Convert.ToString(gridCustomers.GetRowCellValue(row, "CustomerNumber")); 
+                SelectedIndex = (int)gridCustomers.GetRowCellValue(row, "Index");
                 bool check = Convert.ToBoolean(gridCustomers.GetRowCellValue(row, "Selected"));
 
                 int index = _customersCache.FindIndex(FindCust);
@@ -399,7 +399,8 @@ namespace BulkMailer
             _customersCache.Clear();
             // Row 0 of the used range is the header row and is skipped. The combo's SelectedIndex
             // is a column offset within the used range, because the combo items were built in that
-            // order.
+            // order. Nothing is listed until a name column is chosen.
+            if (cmbSelectExcelNameField.SelectedIndex < 0) return;
             for (int i = 0; i < CurRange.RowCount; i++)
             {
                 if (i > 0)
@@ -430,6 +431,7 @@ namespace BulkMailer
             lstExcelToSMS.Items.Clear();
             _SMScustomersCache.Clear();
 
+            if (cmbSelectExcelNameFieldSMS.SelectedIndex < 0) return;
             for (int i = 0; i < CurRangeSMS.RowCount; i++)
             {
                 if (i > 0)

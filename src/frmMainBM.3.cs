@@ -188,7 +188,8 @@ namespace BulkMailer
         }
 
         /// <summary>
-        /// Runs on the worker thread. Any exception is swallowed and the result is always 0.
+        /// Runs on the worker thread. Any exception leaves the form not authenticated; the result is
+        /// always 0.
         /// </summary>
         private long UpdateConnected(BackgroundWorker worker, DoWorkEventArgs e)
         {
@@ -222,7 +223,7 @@ namespace BulkMailer
                     if (SessionIDarr[0] == "OK")
                     {
                         SessionID = SessionIDarr[1].Trim();
-                        stateIndicatorComponent1.StateIndex = 3;
+                        BeginInvoke(new MethodInvoker(() => stateIndicatorComponent1.StateIndex = 3));
                         SMSAuthenticated = true;
                     }
                     else if (status == "No Internet Connection Available")
@@ -233,7 +234,7 @@ namespace BulkMailer
             }
             catch (Exception)
             {
-
+                SMSAuthenticated = false;
             }
 
             return retVal;
@@ -395,9 +396,9 @@ namespace BulkMailer
             List<SMSCustomerCacheElement> BingoPeople = _SMScustomersCache.Where(x => x.Selected).ToList();
             Int32 Total = BingoPeople.Count;
 
-            // RunWorkerAsync throws InvalidOperationException if a send is still running. The
-            // worker builds its own selected list, so the one built above is not passed in.
-            BGWSendSMS.RunWorkerAsync();
+            // A second click while a send is still running starts no other. The worker builds its
+            // own selected list, so only the message text is passed in.
+            if (!BGWSendSMS.IsBusy) BGWSendSMS.RunWorkerAsync(meSMSText.Text);
         }
 
         private void StatusUpdate(string UpdateMessage)
@@ -418,8 +419,8 @@ namespace BulkMailer
 
         /// <summary>
         /// Runs on the worker thread, so list and status updates are marshalled to the UI thread
-        /// with BeginInvoke. Any exception ends the loop quietly, and customers not yet reached are
-        /// not sent. Always returns 0.
+        /// with BeginInvoke. Any exception ends the loop and is shown in the status, and customers
+        /// not yet reached are not sent. Always returns 0.
         /// </summary>
         private long SendSMSworker(BackgroundWorker worker, DoWorkEventArgs e)
         {
@@ -463,7 +464,7 @@ namespace BulkMailer
                             destination[0] = FeroxDataLib.General.FormatMobileNumber(Cust.CellNumber);
 
                             String[] retval = clsAuthenticate.SendSimpleMessage(SessionID.Trim(), SMSUserName, SMSPassword,
-                                meSMSText.Text, destination, ferox.PubClass.PUserName);
+                                (string)e.Argument, destination, ferox.PubClass.PUserName);
                             String[] retervalarr = retval[0].Split(':');
 
                             // A send counts as a success when the first colon-separated part of
@@ -479,9 +480,10 @@ namespace BulkMailer
                                 Failure = Failure + 1;
                             }
 
+                            String Status = $"Total {Total}, Finished {Sent}, Succeeded {Success}, Failed {Failure}";
                             statusSMS.BeginInvoke(new MethodInvoker(() =>
                             {
-                                StatusUpdate($"Total {Total}, Finished {Sent}, Succeeded {Success}, Failed {Failure}");
+                                StatusUpdate(Status);
                             }));
 
                             if (Sent < Total)
@@ -490,11 +492,12 @@ namespace BulkMailer
                                 ItemLoc = ItemLoc + 1;
                             }
 
-                            // For example, with Total 4, Sent 2 gives (2 / 4) × 100 = 50.
-                            percentComplete = (Int32)((Single)Sent / (Single)Total * 100);
+                            // For example, with Total 4 and 2 finished, (2 / 4) × 100 = 50.
+                            percentComplete = (Int32)((Single)(Success + Failure) / (Single)Total * 100);
+                            Int32 Percent = percentComplete;
                             pgbRecords.BeginInvoke(new MethodInvoker(() =>
                             {
-                                PBBValue(percentComplete);
+                                PBBValue(Percent);
                             }));
                         }
 
@@ -510,8 +513,12 @@ namespace BulkMailer
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                statusSMS.BeginInvoke(new MethodInvoker(() =>
+                {
+                    StatusUpdate("Failed: " + ex.Message);
+                }));
             }
 
             return retVal;
@@ -566,8 +573,8 @@ namespace BulkMailer
             // The list is sorted with MailListSort before it becomes the report's data source.
             newCustList.Sort(new MailListSort());
 
-            // Needs an item selected in lstLists, or SelectedItem is null and ToString throws.
-            String ListName = lstLists.SelectedItem.ToString();
+            // With no item selected in lstLists the list name is blank.
+            String ListName = Convert.ToString(lstLists.SelectedItem);
 
             rptMailList Report = new rptMailList();
             Report.bsData.DataSource = newCustList;
@@ -595,8 +602,8 @@ namespace BulkMailer
             }
             newCustList.Sort(new CellListSort());
 
-            // Needs an item selected in lstListsSMS, or SelectedItem is null and ToString throws.
-            String ListName = lstListsSMS.SelectedItem.ToString();
+            // With no item selected in lstListsSMS the list name is blank.
+            String ListName = Convert.ToString(lstListsSMS.SelectedItem);
 
             rptSMSList Report = new rptSMSList();
             Report.bsData.DataSource = newCustList;
@@ -651,7 +658,7 @@ namespace BulkMailer
             }
             newCustList.Sort(new SMSSentListSort());
 
-            String ListName = txtMessageLength.Text.Trim();
+            String ListName = meSMSText.Text.Trim();
 
             rptSMSSentList Report = new rptSMSSentList();
             Report.bsData.DataSource = newCustList;

@@ -538,9 +538,8 @@ namespace BulkMailer
         private void btnBulkSMS_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             tcMain.SelectedTabPage = tpSMS;
-            // BackgroundWorker.RunWorkerAsync throws InvalidOperationException if the worker is
-            // still busy, so a second click while a connect is running raises that exception.
-            BGWConnect.RunWorkerAsync();
+            // A second click while a connect is still running starts no other.
+            if (!BGWConnect.IsBusy) BGWConnect.RunWorkerAsync();
         }
 
         private void btnHome_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

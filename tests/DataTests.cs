@@ -17,11 +17,24 @@ namespace BulkMailer.Tests
         [Fact]
         public void IgnoringInvoicesListsActiveCustomersWhoTakeMail()
         {
-            var List = Numbers(Mailing.FilterCustNoInvoices());
-            Assert.Contains("C006", List);
-            Assert.DoesNotContain("C003", List);
-            Assert.DoesNotContain("C004", List);
-            Assert.DoesNotContain("C005", List);
+            using (var dc = new MelvinixSQLDataDataContext())
+            {
+                try
+                {
+                    // SMSNotify and IsWholesale left NULL.
+                    dc.ExecuteCommand("INSERT INTO [dbo].[Customer] (CustomerNumber, EmailAddress, EMNotify, IsActive) VALUES ({0}, {1}, {2}, {2})", "C007", "nick@example.com", true);
+                    var List = Numbers(Mailing.FilterCustNoInvoices());
+                    Assert.Contains("C006", List);
+                    Assert.Contains("C007", List);
+                    Assert.DoesNotContain("C003", List);
+                    Assert.DoesNotContain("C004", List);
+                    Assert.DoesNotContain("C005", List);
+                }
+                finally
+                {
+                    dc.ExecuteCommand("DELETE FROM [dbo].[Customer] WHERE CustomerNumber = {0}", "C007");
+                }
+            }
         }
 
         [Theory]
@@ -64,6 +77,7 @@ namespace BulkMailer.Tests
         {
             var List = Mailing.FilterCustAssociationCust("Rotary");
             Assert.Equal(new[] { "rita@example.com", "sipho@example.com" }, List.Select(x => x.EmailAddress).OrderBy(x => x));
+            Assert.Empty(Mailing.FilterCustAssociationCust("Lions"));
         }
 
         [Fact]

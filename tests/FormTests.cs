@@ -100,6 +100,22 @@ namespace BulkMailer.Tests
         }
 
         [Fact]
+        public void ColumnFilterChangeKeepsEachTickOnItsOwnCustomer()
+        {
+            var frm = Open();
+            F<ToolStripItem>(frm, "btnDesignDocument").PerformClick();
+            var grid = ToAccountingPage(frm, "wizMail", "radMailRecipientsChooser", "chkIgnoreInvoices", "btnFilter", "gridCustomers");
+            F<CheckEdit>(frm, "chkSelection").Checked = true;
+            F<CheckEdit>(frm, "chkSelection").Checked = false;
+            string ticked = (string)grid.GetRowCellValue(1, "EmailAddress");
+            F<DevExpress.XtraGrid.GridControl>(frm, "gridControl").Controls.OfType<DataGridView>().Single().Rows[1].Cells["Selected"].Value = true;
+            grid.ActiveFilterString = $"[CustomerNumber] <> '{grid.GetRowCellValue(2, "CustomerNumber")}'";
+            Next(frm, "wizMail");
+            Assert.Equal(ticked, F<ListView>(frm, "lstTo").Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+            frm.Dispose();
+        }
+
+        [Fact]
         public void CallingProgramsListsFillTheCustomersPage()
         {
             var frm = Open(f => { f.IsFromTempCustList = true; f.ListGroupName = "TEMP1"; });
@@ -165,6 +181,7 @@ namespace BulkMailer.Tests
             F<MemoEdit>(frm, "meSMSText").Text = new string('x', 200);
             Assert.Equal("2|6", F<TextEdit>(frm, "txtCredits").Text + "|" + F<LabelControl>(frm, "lblRequiredCredits").Text);
             F<SimpleButton>(frm, "btnSendSMS").PerformClick();
+            F<SimpleButton>(frm, "btnSendSMS").PerformClick();
             var rows = F<ListView>(frm, "lstToSMS").Items.Cast<ListViewItem>().ToList();
             Wait(() => rows.All(r => r.SubItems[2].Text.StartsWith("Completed")));
             Assert.Equal(balance - 6, GatewayBalance());
@@ -177,9 +194,29 @@ namespace BulkMailer.Tests
             var frm = Open();
             Set(frm, "SMSPassword", "wrong");
             F<ToolStripItem>(frm, "btnBulkSMS").PerformClick();
+            F<ToolStripItem>(frm, "btnBulkSMS").PerformClick();
             Wait(() => !F<System.ComponentModel.BackgroundWorker>(frm, "BGWConnect").IsBusy);
             Application.DoEvents();
             Assert.Equal(1, F<DevExpress.XtraGauges.Win.Gauges.State.StateIndicatorComponent>(frm, "stateIndicatorComponent1").StateIndex);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void BulkSmsShowsASendThatFails()
+        {
+            using (var dc = new MelvinixSQLDataDataContext())
+            {
+                // A temporary customer without a cell number.
+                dc.ExecuteCommand("INSERT IGNORE INTO [dbo].[TemporaryCustomers] (ID, CustName, CustMail, ReferenceComp) VALUES ({0}, {1}, {2}, {3})", 3, "Nell", "", "TEMP3");
+            }
+            var frm = Open(f => { f.IsFromTempCustList = true; f.ListGroupName = "TEMP3"; });
+            ToAccountingPage(frm, "wizSMS", "radSMSRecipientsChooser", null, "btnFilterSMS", "gridCustomersSMS");
+            Wait(() => F<LabelControl>(frm, "lblCreditBalance").Text != "");
+            F<CheckEdit>(frm, "chkSelectionSMS").Checked = true;
+            Next(frm, "wizSMS");
+            F<MemoEdit>(frm, "meSMSText").Text = "Hello";
+            F<SimpleButton>(frm, "btnSendSMS").PerformClick();
+            Wait(() => F<LabelControl>(frm, "statusSMS").Text.StartsWith("Failed"));
             frm.Dispose();
         }
 
@@ -203,13 +240,39 @@ namespace BulkMailer.Tests
             Call(frm, "PopulateSheetListBox");
             var email = F<ComboBoxEdit>(frm, "cmbSelectExcelEmailField");
             Assert.Equal("C [Email]", email.Items[1].ToString());
+            var list = F<ListView>(frm, "lstExcelTo");
+            email.SelectedIndex = 0;
+            Assert.Empty(list.Items);
             F<ComboBoxEdit>(frm, "cmbSelectExcelNameField").SelectedIndex = 0;
             email.SelectedIndex = 1;
-            var list = F<ListView>(frm, "lstExcelTo");
             Assert.Equal("Ann ann@example.com|Bob bob@example.com", string.Join("|", list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text)));
             list.Items[1].Checked = true;
             Next(frm, "wizMail");
             Assert.Equal("bob@example.com", F<ListView>(frm, "lstTo").Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void SmsSpreadsheetRowsWithANumberAreListed()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "bulkmailer-cells.xlsx");
+            ListTests.WriteWorkbook(path, "<row r=\"1\"><c r=\"A1\" t=\"inlineStr\"><is><t>Name</t></is></c><c r=\"B1\" t=\"inlineStr\"><is><t>Cell</t></is></c></row>"
+                + "<row r=\"2\"><c r=\"A2\" t=\"inlineStr\"><is><t>Ann</t></is></c><c r=\"B2\" t=\"inlineStr\"><is><t>0821234567</t></is></c></row>"
+                + "<row r=\"3\"><c r=\"A3\" t=\"inlineStr\"><is><t>Nobody</t></is></c></row>");
+            var frm = Open();
+            F<ToolStripItem>(frm, "btnBulkSMS").PerformClick();
+            Next(frm, "wizSMS");
+            F<RadioGroup>(frm, "radSMSRecipientsChooser").SelectedIndex = 1;
+            Next(frm, "wizSMS");
+            F<DevExpress.XtraSpreadsheet.SpreadsheetControl>(frm, "spreadsheetControl2").LoadDocument(path);
+            Call(frm, "PopulateSheetListBoxSMS");
+            var cell = F<ComboBoxEdit>(frm, "cmbSelectExcelCellField");
+            var list = F<ListView>(frm, "lstExcelToSMS");
+            cell.SelectedIndex = 0;
+            Assert.Empty(list.Items);
+            F<ComboBoxEdit>(frm, "cmbSelectExcelNameFieldSMS").SelectedIndex = 0;
+            cell.SelectedIndex = 1;
+            Assert.Equal("Ann 0821234567", string.Join("|", list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text)));
             frm.Dispose();
         }
 
@@ -234,6 +297,8 @@ namespace BulkMailer.Tests
             Next(frm, "wizMail");
             var lists = F<ListBoxControl>(frm, "lstLists");
             Assert.Equal("Regulars", lists.Items.Cast<object>().Single());
+            F<SimpleButton>(frm, "btnPrintMailList").PerformClick();
+            Application.OpenForms.Cast<Form>().Last().Dispose();
             lists.SelectedIndex = 0;
             var entries = F<ListView>(frm, "lstSavedListTo").Items;
             Assert.Equal(3, entries.Cast<ListViewItem>().Count(i => i.Checked));
