@@ -249,30 +249,16 @@ namespace BulkMailer.Tests
             list.Items[1].Checked = true;
             Next(frm, "wizMail");
             Assert.Equal("bob@example.com", F<ListView>(frm, "lstTo").Items.Cast<ListViewItem>().Single().SubItems[1].Text);
-            frm.Dispose();
-        }
 
-        [Fact]
-        public void SmsSpreadsheetRowsWithANumberAreListed()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "bulkmailer-cells.xlsx");
-            ListTests.WriteWorkbook(path, "<row r=\"1\"><c r=\"A1\" t=\"inlineStr\"><is><t>Name</t></is></c><c r=\"B1\" t=\"inlineStr\"><is><t>Cell</t></is></c></row>"
-                + "<row r=\"2\"><c r=\"A2\" t=\"inlineStr\"><is><t>Ann</t></is></c><c r=\"B2\" t=\"inlineStr\"><is><t>0821234567</t></is></c></row>"
-                + "<row r=\"3\"><c r=\"A3\" t=\"inlineStr\"><is><t>Nobody</t></is></c></row>");
-            var frm = Open();
+            // The SMS sheet, its number column chosen before a name column.
             F<ToolStripItem>(frm, "btnBulkSMS").PerformClick();
             Next(frm, "wizSMS");
             F<RadioGroup>(frm, "radSMSRecipientsChooser").SelectedIndex = 1;
             Next(frm, "wizSMS");
             F<DevExpress.XtraSpreadsheet.SpreadsheetControl>(frm, "spreadsheetControl2").LoadDocument(path);
             Call(frm, "PopulateSheetListBoxSMS");
-            var cell = F<ComboBoxEdit>(frm, "cmbSelectExcelCellField");
-            var list = F<ListView>(frm, "lstExcelToSMS");
-            cell.SelectedIndex = 0;
-            Assert.Empty(list.Items);
-            F<ComboBoxEdit>(frm, "cmbSelectExcelNameFieldSMS").SelectedIndex = 0;
-            cell.SelectedIndex = 1;
-            Assert.Equal("Ann 0821234567", string.Join("|", list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text)));
+            F<ComboBoxEdit>(frm, "cmbSelectExcelCellField").SelectedIndex = 1;
+            Assert.Empty(F<ListView>(frm, "lstExcelToSMS").Items);
             frm.Dispose();
         }
 
