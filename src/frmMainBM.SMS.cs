@@ -33,13 +33,13 @@ namespace BulkMailer
                 gridCustomersSMS.BeginUpdate();
                 // RowCount counts only the rows that pass the active filter, so select-all marks
                 // just the filtered customers and leaves hidden ones as they were.
-                for (int x = 0; x < gridCustomersSMS.RowCount; x++)
+                for (int row = 0; row < gridCustomersSMS.RowCount; row++)
                 {
-                    CustNumber = Convert.ToString(gridCustomersSMS.GetRowCellValue(x, "CustomerNumber"));
+                    CustNumber = Convert.ToString(gridCustomersSMS.GetRowCellValue(row, "CustomerNumber"));
                     // FindCustSMS matches on the CustNumber field, so CustNumber must be set to
                     // the row's number before each FindIndex call.
-                    int y = _SMScustomersCache.FindIndex((Predicate<SMSCustomerCacheElement>)FindCustSMS);
-                    _SMScustomersCache[y].Selected = chkSelectionSMS.Checked;
+                    int index = _SMScustomersCache.FindIndex(FindCustSMS);
+                    _SMScustomersCache[index].Selected = chkSelectionSMS.Checked;
                 }
                 gridCustomersSMS.EndUpdate();
             }
@@ -56,13 +56,13 @@ namespace BulkMailer
             // back into the cache, but only for rows that pass the new filter.
             chkSelectionSMS.Checked = false;
             gridCustomersSMS.BeginUpdate();
-            for (int v = 0; v < gridCustomersSMS.RowCount; v++)
+            for (int row = 0; row < gridCustomersSMS.RowCount; row++)
             {
 
-                CustNumber = Convert.ToString(gridCustomersSMS.GetRowCellValue(v, "CustomerNumber"));
-                bool Selected = Convert.ToBoolean(gridCustomersSMS.GetRowCellValue(v, "Selected"));
-                int x = _SMScustomersCache.FindIndex((Predicate<SMSCustomerCacheElement>)FindCustSMS);
-                _SMScustomersCache[x].Selected = Selected;
+                CustNumber = Convert.ToString(gridCustomersSMS.GetRowCellValue(row, "CustomerNumber"));
+                bool Selected = Convert.ToBoolean(gridCustomersSMS.GetRowCellValue(row, "Selected"));
+                int index = _SMScustomersCache.FindIndex(FindCustSMS);
+                _SMScustomersCache[index].Selected = Selected;
             }
             gridCustomersSMS.EndUpdate();
         }
@@ -260,12 +260,10 @@ namespace BulkMailer
                     switch (SMSConf.ISP)
                     {
                         case "Clickatell":
-                            String[] SessionState = new string[2];
-
                             String SessionInfo = clsAuthenticate.ClickatellAuthenticate(Convert.ToInt32(SMSConf.SMSAPIID),
                                         SMSConf.SMSPassword, SMSConf.SMSUserName);
 
-                            SessionState = SessionInfo.Split(':');
+                            String[] SessionState = SessionInfo.Split(':');
 
                             if (SessionState[0] == "OK")
                             {
@@ -392,10 +390,6 @@ namespace BulkMailer
 
         private void btnSendSMS_Click(object sender, EventArgs e)
         {
-            //Get Selected List
-            List<SMSCustomerCacheElement> BingoPeople = _SMScustomersCache.Where(x => x.Selected).ToList();
-            Int32 Total = BingoPeople.Count;
-
             // A second click while a send is still running starts no other. The worker builds its
             // own selected list, so only the message text is passed in.
             if (!BGWSendSMS.IsBusy) BGWSendSMS.RunWorkerAsync(meSMSText.Text);
@@ -439,8 +433,8 @@ namespace BulkMailer
                     {
                         Int32 percentComplete = 0;
 
-                        List<SMSCustomerCacheElement> BingoPeople = _SMScustomersCache.Where(x => x.Selected).ToList();
-                        Int32 Total = BingoPeople.Count;
+                        List<SMSCustomerCacheElement> SelectedCustomers = _SMScustomersCache.Where(x => x.Selected).ToList();
+                        Int32 Total = SelectedCustomers.Count;
                         // Sent is the 1-based position of the customer just finished when the
                         // status is posted. It stops at Total, so ItemLoc never passes the last
                         // row.
@@ -457,19 +451,19 @@ namespace BulkMailer
                         // a single number.
                         String[] destination = new string[1];
 
-                        foreach (SMSCustomerCacheElement Cust in BingoPeople)
+                        foreach (SMSCustomerCacheElement Cust in SelectedCustomers)
                         {
                             _CrossThreadSetListItemText("Connecting ...", ItemLoc);
                             _CrossThreadSetListItemText("Sending ...", ItemLoc);
                             destination[0] = FeroxDataLib.General.FormatMobileNumber(Cust.CellNumber);
 
-                            String[] retval = clsAuthenticate.SendSimpleMessage(SessionID.Trim(), SMSUserName, SMSPassword,
+                            String[] replies = clsAuthenticate.SendSimpleMessage(SessionID.Trim(), SMSUserName, SMSPassword,
                                 (string)e.Argument, destination, ferox.PubClass.PUserName);
-                            String[] retervalarr = retval[0].Split(':');
+                            String[] replyParts = replies[0].Split(':');
 
                             // A send counts as a success when the first colon-separated part of
                             // the reply contains "ID". Any other reply counts as a failure.
-                            if (retervalarr[0].Contains("ID"))
+                            if (replyParts[0].Contains("ID"))
                             {
                                 _CrossThreadSetListItemText("Completed ..." + SubMessage, ItemLoc);
                                 Success = Success + 1;
@@ -493,7 +487,7 @@ namespace BulkMailer
                             }
 
                             // For example, with Total 4 and 2 finished, (2 / 4) × 100 = 50.
-                            percentComplete = (Int32)((Single)(Success + Failure) / (Single)Total * 100);
+                            percentComplete = (Int32)((Single)(Success + Failure) / Total * 100);
                             Int32 Percent = percentComplete;
                             pgbRecords.BeginInvoke(new MethodInvoker(() =>
                             {
@@ -684,8 +678,7 @@ namespace BulkMailer
                 leBranches.Visible = true;
                 chkAllBranches.Visible = true;
                 FromDashBoard = true;
-                List<Mailing.BranchName> lstBranchName = new List<Mailing.BranchName>();
-                lstBranchName = Mailing.GetBranchList();
+                List<Mailing.BranchName> lstBranchName = Mailing.GetBranchList();
                 bsBranchName.DataSource = lstBranchName;
             }
             else
