@@ -60,8 +60,7 @@ namespace BulkMailer
                             e.Page = wizSavedListsSMS;
                             // The saved list names are re-read from storage each time this page is
                             // entered, so lists saved since the last visit appear.
-                            var listnames = new List<CellLists>();
-                            listnames = GetSMSLists();
+                            var listnames = GetSMSLists();
                             lstListsSMS.Items.Clear();
                             foreach (var list in listnames)
                             {
@@ -248,20 +247,17 @@ namespace BulkMailer
                 }
             }
 
-            using (var dcOnl = new MelvinixSQLDataDataContext())
+            // The cache is built in CMList order so that the unbound "Selected" column can
+            // find its row by position. The name is surname, then a space, then first name.
+            foreach (var cust in CMList)
             {
-                // The cache is built in CMList order so that the unbound "Selected" column can
-                // find its row by position. The name is surname, then a space, then first name.
-                foreach (var cust in CMList)
+                _customersCache.Add(new CustomerCacheElement()
                 {
-                    _customersCache.Add(new CustomerCacheElement()
-                    {
-                        EmailAddress = cust.EmailAddress,
-                        Name = cust.CustomerName + " " + cust.CustomertFirstName,
-                        CustNumber = cust.CustomerNumber,
-                        Index = cust.Index
-                    });
-                }
+                    EmailAddress = cust.EmailAddress,
+                    Name = cust.CustomerName + " " + cust.CustomertFirstName,
+                    CustNumber = cust.CustomerNumber,
+                    Index = cust.Index
+                });
             }
             bsCustomers.DataSource = CMList;
             gridCustomers.BestFitColumns();
@@ -489,17 +485,17 @@ namespace BulkMailer
 
         private void LoadExcelDocument()
         {
-            using (var alsOpenFileDialog = new OpenFileDialog())
+            using (var openFileDialog = new OpenFileDialog())
             {
                 // The dialog result is not checked. A cancel leaves FileName empty and shows the
                 // message, and the caller then lists the sheets of whatever document is already
                 // loaded.
-                alsOpenFileDialog.ShowDialog();
+                openFileDialog.ShowDialog();
 
-                if (!string.IsNullOrEmpty(alsOpenFileDialog.FileName))
+                if (!string.IsNullOrEmpty(openFileDialog.FileName))
                 {
 
-                    _spreadsheetControl.LoadDocument(alsOpenFileDialog.FileName);
+                    _spreadsheetControl.LoadDocument(openFileDialog.FileName);
                 }
                 else
                 {
@@ -510,14 +506,14 @@ namespace BulkMailer
 
         private void LoadExcelDocumentSMS()
         {
-            using (var alsOpenFileDialog = new OpenFileDialog())
+            using (var openFileDialog = new OpenFileDialog())
             {
-                alsOpenFileDialog.ShowDialog();
+                openFileDialog.ShowDialog();
 
-                if (!string.IsNullOrEmpty(alsOpenFileDialog.FileName))
+                if (!string.IsNullOrEmpty(openFileDialog.FileName))
                 {
 
-                    _spreadsheetControlSMS.LoadDocument(alsOpenFileDialog.FileName);
+                    _spreadsheetControlSMS.LoadDocument(openFileDialog.FileName);
                 }
                 else
                 {
@@ -721,7 +717,7 @@ namespace BulkMailer
         {
             // The list file is created before the name dialog opens, so it exists even if the user
             // cancels.
-            if (!System.IO.File.Exists("MailList.xml"))
+            if (!System.IO.File.Exists(MailListFile))
             {
                 CreateMailListXMLFile();
             }
@@ -764,7 +760,7 @@ namespace BulkMailer
 
         private void btnExcelSaveToListSMS_Click(object sender, EventArgs e)
         {
-            if (!System.IO.File.Exists("SMSList.xml"))
+            if (!System.IO.File.Exists(SMSListFile))
             {
                 CreateSMSListXMLFile();
             }
@@ -806,7 +802,7 @@ namespace BulkMailer
 
         private void btnMelvinixSaveToList_Click(object sender, EventArgs e)
         {
-            if (!System.IO.File.Exists("MailList.xml"))
+            if (!System.IO.File.Exists(MailListFile))
             {
                 CreateMailListXMLFile();
             }
@@ -835,8 +831,8 @@ namespace BulkMailer
 
                             // Remove Unnessessary Spaces In A String And Ussually Double Spaces
                             // or more Spaces Are Replaced With Exactly One Space
-                            string UncSafeString = Regex.Replace(Cust.Name, @"\s+", " ");
-                            m.Name = UncSafeString.ToUpper(); // Make Upper
+                            string SingleSpacedName = Regex.Replace(Cust.Name, @"\s+", " ");
+                            m.Name = SingleSpacedName.ToUpper(); // Make Upper
 
                             m.PostalCode = "0000";
                             m.Selected = true;
@@ -855,7 +851,7 @@ namespace BulkMailer
 
         private void btnMelvinixSaveToListSMS_Click(object sender, EventArgs e)
         {
-            if (!System.IO.File.Exists("SMSList.xml"))
+            if (!System.IO.File.Exists(SMSListFile))
             {
                 CreateSMSListXMLFile();
             }
@@ -882,8 +878,8 @@ namespace BulkMailer
 
                         // Remove Unnessessary Spaces In A String And Ussually Double Spaces
                         // or more Spaces Are Replaced With Exactly One Space
-                        string UncSafeName = Regex.Replace(Cust.Name, @"\s+", " ");
-                        m.Name = UncSafeName.ToUpper(); // Make Upper
+                        string SingleSpacedName = Regex.Replace(Cust.Name, @"\s+", " ");
+                        m.Name = SingleSpacedName.ToUpper(); // Make Upper
 
 
                         m.PostalCode = "0000";
@@ -912,9 +908,7 @@ namespace BulkMailer
             {
                 string SelList = lstLists.SelectedItem.ToString();
 
-                List<MailList> Mail = new List<MailList>();
-
-                Mail = GetMailingList(SelList);
+                List<MailList> Mail = GetMailingList(SelList);
                 // listloaded is false while items are added and true afterwards, so code that
                 // checks it can tell loading from a user tick.
                 listloaded = false;

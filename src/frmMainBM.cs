@@ -425,7 +425,6 @@ namespace BulkMailer
             CheckConfig();
 
             FDB = new FeroxDataContext();
-            SMSConf = new SMSConfig();
             // FirstOrDefault returns null when the SMSConfigs table is empty. The SMS fields then
             // keep their "NONE" defaults. When there are several rows, only the first is used.
             SMSConf = FDB.SMSConfigs.FirstOrDefault();
@@ -605,10 +604,9 @@ namespace BulkMailer
                             if (radMailRecipientsChooser.SelectedIndex == 2)
                             {
                                 e.Page = wizSavedLists;
-                                var lstList = new List<MailLists>();
                                 // Every saved list is shown by its ListName only, one entry per
                                 // list.
-                                lstList = GetMailLists();
+                                var lstList = GetMailLists();
                                 // The box is cleared before refilling because this runs on every
                                 // forward step from the chooser. Without the clear, each visit
                                 // would append the saved list names again.
