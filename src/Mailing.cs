@@ -57,19 +57,19 @@ namespace BulkMailer
                         x.SMSNotify,
                         x.IsActive,
                         x.IsWholesale,
-                    }).Select(InvG => new CustMailList
+                    }).Select(CustG => new CustMailList
                     {
-                        CustomerNumber = InvG.Key.CustomerNumber,
-                        CustomerName = InvG.Key.CustomerName,
-                        Initial = InvG.Key.Initial,
-                        CustomertFirstName = InvG.Key.CustomertFirstName,
-                        AddressCode = InvG.Key.AddressCode,
-                        TelCellNumber = InvG.Key.TelCellNumber,
-                        EmailAddress = InvG.Key.EmailAddress,
-                        EMNotify = (bool)InvG.Key.EMNotify,
-                        SMSNotify = InvG.Key.SMSNotify ?? false,
-                        IsActive = (bool)InvG.Key.IsActive,
-                        IsWholesale = InvG.Key.IsWholesale ?? false,
+                        CustomerNumber = CustG.Key.CustomerNumber,
+                        CustomerName = CustG.Key.CustomerName,
+                        Initial = CustG.Key.Initial,
+                        CustomertFirstName = CustG.Key.CustomertFirstName,
+                        AddressCode = CustG.Key.AddressCode,
+                        TelCellNumber = CustG.Key.TelCellNumber,
+                        EmailAddress = CustG.Key.EmailAddress,
+                        EMNotify = (bool)CustG.Key.EMNotify,
+                        SMSNotify = CustG.Key.SMSNotify ?? false,
+                        IsActive = (bool)CustG.Key.IsActive,
+                        IsWholesale = CustG.Key.IsWholesale ?? false,
                         Branch = ""
                     }).ToList();
                     // Index is 1-based and follows list order. No ordering is applied here, so the
@@ -128,8 +128,7 @@ namespace BulkMailer
                 using (var dc = new DashBoardDataContext())
                 {
                     bool Online = false;
-                    string Connection = "";
-                    Connection = clsDashBoard.GetConnection(ref Online);
+                    string Connection = clsDashBoard.GetConnection(ref Online);
                     dc.Connection.ConnectionString = Connection;
                     var Custs = new List<CustMailList>();
                     // GetConnection reports through Online whether the dashboard can be reached.
@@ -148,20 +147,20 @@ namespace BulkMailer
                             x.CustCell,
                             x.CustEMail,
                             x.BranchName
-                        }).Select(InvG => new CustMailList
+                        }).Select(CustG => new CustMailList
                         {
-                            CustomerNumber = InvG.Key.CustNumber,
-                            CustomerName = InvG.Key.CustName,
+                            CustomerNumber = CustG.Key.CustNumber,
+                            CustomerName = CustG.Key.CustName,
                             Initial = "",
                             CustomertFirstName = "",
                             AddressCode = "",
-                            TelCellNumber = InvG.Key.CustCell,
-                            EmailAddress = InvG.Key.CustEMail,
+                            TelCellNumber = CustG.Key.CustCell,
+                            EmailAddress = CustG.Key.CustEMail,
                             EMNotify = true,
                             SMSNotify = true,
                             IsActive = true,
                             IsWholesale = false,
-                            Branch = InvG.Key.BranchName
+                            Branch = CustG.Key.BranchName
                         }).OrderBy(x => x.CustomerName).ToList();
                     }
                     int i = 1;
@@ -185,8 +184,7 @@ namespace BulkMailer
                 using (var dc = new DashBoardDataContext())
                 {
                     bool Online = false;
-                    string Connection = "";
-                    Connection = clsDashBoard.GetConnection(ref Online);
+                    string Connection = clsDashBoard.GetConnection(ref Online);
                     dc.Connection.ConnectionString = Connection;
                     var Custs = new List<CustMailList>();
                     if (Online)
@@ -203,20 +201,20 @@ namespace BulkMailer
                             x.CustCell,
                             x.CustEMail,
                             x.BranchName
-                        }).Select(InvG => new CustMailList
+                        }).Select(CustG => new CustMailList
                         {
-                            CustomerNumber = InvG.Key.CustNumber,
-                            CustomerName = InvG.Key.CustName,
+                            CustomerNumber = CustG.Key.CustNumber,
+                            CustomerName = CustG.Key.CustName,
                             Initial = "",
                             CustomertFirstName = "",
                             AddressCode = "",
-                            TelCellNumber = InvG.Key.CustCell,
-                            EmailAddress = InvG.Key.CustEMail,
+                            TelCellNumber = CustG.Key.CustCell,
+                            EmailAddress = CustG.Key.CustEMail,
                             EMNotify = true,
                             SMSNotify = true,
                             IsActive = true,
                             IsWholesale = false,
-                            Branch = InvG.Key.BranchName
+                            Branch = CustG.Key.BranchName
                         }).OrderBy(x => x.CustomerName).ToList();
                     }
                     int i = 1;
@@ -239,11 +237,10 @@ namespace BulkMailer
             {
                 using (var dc = new MelvinixSQLDataDataContext())
                 {
-                    var Custs = new List<CustMailList>();
                     // Only a null address is excluded here, so empty addresses pass through. No
                     // grouping is done, so duplicate rows remain. CustomerNumber carries the row
                     // ID as text, since these records have no customer number.
-                    Custs = dc.TemporaryCustomers.Where(x => x.CustMail != null && x.ReferenceComp == CompRef).Select(Cust => new CustMailList
+                    var Custs = dc.TemporaryCustomers.Where(x => x.CustMail != null && x.ReferenceComp == CompRef).Select(Cust => new CustMailList
                     {
                         CustomerNumber = Cust.ID.ToString(),
                         CustomerName = Cust.CustSurname,
@@ -278,13 +275,12 @@ namespace BulkMailer
                 using (var dc = new FeroxDataLib.FeroxDataContext())
                 {
                     var Custs = new List<CustMailList>();
-                    var Ass = new FeroxDataLib.Association();
                     // The association is looked up by exact name, and its members become
                     // recipients in the order the relation returns them. An unknown name gives
                     // an empty list.
-                    Ass = dc.Associations.Where(x => x.AssociationName == CompRef).FirstOrDefault();
-                    if (Ass == null) return Custs;
-                    foreach (var Cust in Ass.AssociationMembers)
+                    var Assoc = dc.Associations.Where(x => x.AssociationName == CompRef).FirstOrDefault();
+                    if (Assoc == null) return Custs;
+                    foreach (var Cust in Assoc.AssociationMembers)
                     {
                         var InsCust = new CustMailList();
                         InsCust.CustomerName = Cust.Surname;
@@ -325,8 +321,7 @@ namespace BulkMailer
                 using (var dc = new DashBoardDataContext())
                 {
                     bool Online = false;
-                    string Connection = "";
-                    Connection = clsDashBoard.GetConnection(ref Online);
+                    string Connection = clsDashBoard.GetConnection(ref Online);
                     dc.Connection.ConnectionString = Connection;
                     var Brch = new List<BranchName>();
                     // As with the customer lists, an offline dashboard yields an empty branch
@@ -350,17 +345,13 @@ namespace BulkMailer
             }
         }
 
-        private static string base64String = null;
-
         /// <summary>
         /// Returns the file's bytes as Base64 for inline embedding. The using blocks release the
         /// file handle, which Image.FromFile otherwise holds open.
         /// </summary>
         public static string ImageToBase64(string ImagePath)
         {
-            string path = (ImagePath);
-
-            using (System.Drawing.Image image = System.Drawing.Image.FromFile(path))
+            using (System.Drawing.Image image = System.Drawing.Image.FromFile(ImagePath))
             {
                 using (System.IO.MemoryStream m = new System.IO.MemoryStream())
                 {
@@ -370,8 +361,7 @@ namespace BulkMailer
                     byte[] imageBytes = m.ToArray();
 
                     // Convert byte[] to Base64 String
-                    base64String = Convert.ToBase64String(imageBytes);
-                    return base64String;
+                    return Convert.ToBase64String(imageBytes);
                 }
             }
         }
