@@ -58,6 +58,7 @@ namespace BulkMailer
         {
             lstSavedListToSMS.Items.Clear();
             _SMScustomersCache.Clear();
+            _SMScustomersCachePage = wizSavedListsSMS;
 
             if (lstListsSMS.SelectedItem != null)
             {

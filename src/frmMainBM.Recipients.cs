@@ -68,6 +68,14 @@ namespace BulkMailer
                             }
                             lstListsSMS.Refresh();
                         }
+                        // As in the mail wizard, a source page that did not fill the cache starts empty.
+                        if (e.Page != _SMScustomersCachePage)
+                        {
+                            _SMScustomersCache.Clear();
+                            bsSMSCustomers.Clear();
+                            lstExcelToSMS.Items.Clear();
+                            lstSavedListToSMS.Items.Clear();
+                        }
 
                         break;
 
@@ -198,6 +206,7 @@ namespace BulkMailer
         {
             _customersCache.Clear();
             CMList.Clear();
+            _customersCachePage = wizMailRecipientsFerox;
 
             string divfilter = DGTB.Div;
             string grpfilter = DGTB.Grp;
@@ -393,6 +402,7 @@ namespace BulkMailer
         {
             lstExcelTo.Items.Clear();
             _customersCache.Clear();
+            _customersCachePage = wizMailExcelRecipients;
             // Row 0 of the used range is the header row and is skipped. The combo's SelectedIndex
             // is a column offset within the used range, because the combo items were built in that
             // order. Nothing is listed until a name column is chosen.
@@ -426,6 +436,7 @@ namespace BulkMailer
         {
             lstExcelToSMS.Items.Clear();
             _SMScustomersCache.Clear();
+            _SMScustomersCachePage = wizSMSExcelRecipients;
 
             if (cmbSelectExcelNameFieldSMS.SelectedIndex < 0) return;
             for (int i = 0; i < CurRangeSMS.RowCount; i++)
@@ -903,6 +914,7 @@ namespace BulkMailer
         {
             lstSavedListTo.Items.Clear();
             _customersCache.Clear();
+            _customersCachePage = wizSavedLists;
 
             if (lstLists.SelectedItem != null)
             {

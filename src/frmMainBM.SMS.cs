@@ -140,6 +140,7 @@ namespace BulkMailer
         private void LoadFeroxSMS()
         {
             _SMScustomersCache.Clear();
+            _SMScustomersCachePage = wizSMSRecipientsFerox;
             var list = new List<Mailing.CustMailList>();
 
             // Same sources in the same order as LoadMelvinixEmails, read from the SMS page's controls.

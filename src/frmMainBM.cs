@@ -129,6 +129,11 @@ namespace BulkMailer
         /// </summary>
         private readonly List<CustomerCacheElement> _customersCache = new List<CustomerCacheElement>();
         private readonly List<SMSCustomerCacheElement> _SMScustomersCache = new List<SMSCustomerCacheElement>();
+        /// <summary>
+        /// The source page that last filled each cache; the other source pages show no rows.
+        /// </summary>
+        private BaseWizardPage _customersCachePage;
+        private BaseWizardPage _SMScustomersCachePage;
 
         private List<CustMailList> CMList = new List<CustMailList>();
         public bool IsFromTempCustList = false;
@@ -621,6 +626,15 @@ namespace BulkMailer
                             if (radMailRecipientsChooser.SelectedIndex == 3)
                             {
                                 e.Page = wizMailRecipientsFerox;
+                            }
+                            // A source page that did not fill the cache would show rows that are not
+                            // the cache's, so the cache and every source page start empty.
+                            if (e.Page != _customersCachePage)
+                            {
+                                _customersCache.Clear();
+                                bsCustomers.Clear();
+                                lstExcelTo.Items.Clear();
+                                lstSavedListTo.Items.Clear();
                             }
                             break;
                         case Direction.Backward:

@@ -297,8 +297,33 @@ namespace BulkMailer.Tests
             preview.Dispose();
             Next(frm, "wizMail");
             Assert.Equal(2, F<ListView>(frm, "lstTo").Items.Count);
+
+            // Then the accounting data without Filter: its page shows no rows, so none are sent.
+            F<WizardControl>(frm, "wizMail").SelectedPageIndex--;
+            F<WizardControl>(frm, "wizMail").SelectedPageIndex--;
+            F<RadioGroup>(frm, "radMailRecipientsChooser").SelectedIndex = 0;
+            Next(frm, "wizMail");
+            Next(frm, "wizMail");
+            Assert.Empty(F<ListView>(frm, "lstTo").Items);
+
+            // SMS: the filtered accounting grid, then a saved list, then the grid again.
+            File.Delete("SMSList.xml");
+            frmMainBM.AddNewSMSList("Clients", new List<CellList> { new CellList { Name = "Ann", CellNumber = "0821111111", Selected = true } });
+            var grid = ToAccountingPage(frm, "wizSMS", "radSMSRecipientsChooser", "chkIgnoreInvoicesSMS", "btnFilterSMS", "gridCustomersSMS");
+            F<WizardControl>(frm, "wizSMS").SelectedPageIndex--;
+            F<RadioGroup>(frm, "radSMSRecipientsChooser").SelectedIndex = 2;
+            Next(frm, "wizSMS");
+            F<ListBoxControl>(frm, "lstListsSMS").SelectedIndex = 0;
+            F<WizardControl>(frm, "wizSMS").SelectedPageIndex--;
+            F<RadioGroup>(frm, "radSMSRecipientsChooser").SelectedIndex = 0;
+            Next(frm, "wizSMS");
+            Assert.Equal(0, grid.RowCount);
+            Next(frm, "wizSMS");
+            Assert.Empty(F<ListView>(frm, "lstToSMS").Items);
+            Wait(() => !F<System.ComponentModel.BackgroundWorker>(frm, "BGWConnect").IsBusy);
             frm.Dispose();
             File.Delete("MailList.xml");
+            File.Delete("SMSList.xml");
         }
 
         private static GridView ToAccountingPage(frmMainBM frm, string wizard, string chooser, string ignoreInvoices, string filter, string grid)
