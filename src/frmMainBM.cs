@@ -703,9 +703,8 @@ namespace BulkMailer
                             e.Page = wizMailFinish;
                             break;
                         case Direction.Backward:
-                            // Radio index 3 has no branch here, so going back from progress with
-                            // that choice keeps whatever page the wizard picked itself.
-                            if (radMailRecipientsChooser.SelectedIndex == 0)
+                            // Index 3, the dashboard, shares the customers page with index 0.
+                            if (radMailRecipientsChooser.SelectedIndex == 0 || radMailRecipientsChooser.SelectedIndex == 3)
                             {
                                 e.Page = wizMailRecipientsFerox;
                             }

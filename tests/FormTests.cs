@@ -154,6 +154,9 @@ namespace BulkMailer.Tests
             F<SimpleButton>(frm, "btnFilter").PerformClick();
             Assert.Equal(1, grid.RowCount);
             Assert.Equal("baker@example.com", grid.GetRowCellValue(0, "EmailAddress"));
+            Next(frm, "wizMail");
+            F<WizardControl>(frm, "wizMail").SelectedPageIndex--;
+            Assert.Same(F<WizardPage>(frm, "wizMailRecipientsFerox"), F<WizardControl>(frm, "wizMail").SelectedPage);
             frm.Dispose();
         }
 
